@@ -1,12 +1,6 @@
 using UnityEngine;
-using com.game.protocol;
 using com.game.proto;
 using com.game;
-using com.game.module.core;
-using com.game.vo;
-using com.game.manager;
-using com.game.sound;
-using com.game.module.map;
 
 /// <summary>
 /// One achievement row: shows progress against AchMaxNum, the reward text, and either a claim

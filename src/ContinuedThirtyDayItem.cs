@@ -1,13 +1,7 @@
 using UnityEngine;
-using com.game.protocol;
 using com.game.proto;
 using com.game;
 using System.Collections.Generic;
-using com.game.module.core;
-using com.game.vo;
-using com.game.manager;
-using com.game.sound;
-using com.game.module.map;
 
 /// <summary>
 /// One day of the thirty-day login rewards, with up to seven reward slots.

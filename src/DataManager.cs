@@ -1,13 +1,6 @@
 using Assets.Script.AssetManage;
 using com.game.Public;
 using com.game.Public.Message;
-using com.game.manager;
-using com.game.module.PoolTest;
-using com.game.module.test;
-using com.game.module.crash;
-using com.game.module.Core;
-using com.game.module;
-using com.game.module.Skill;
 using System;
 using UnityEngine;
 using System.Text;
@@ -240,10 +233,10 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
                     }
                 }
                 id = arrInt[0];
-                // Sex 0 adds the id under keys 0 to 5 for this ID. Those inner lists must already
-                // exist, because this branch creates nothing.
+                // Sex 0 adds the id under keys 0 to 5 for this ID, creating the missing lists first.
                 if (sex == 0)
                 {
+                    SeedAllSexes(FasionDic, ID);
                     FasionDic[ID][0].Add(id);
                     FasionDic[ID][3].Add(id);
                     FasionDic[ID][1].Add(id);
@@ -332,6 +325,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
                 id = arrInt[0];
                 if (sex == 0)
                 {
+                    SeedAllSexes(FasionShuXingLie, ID);
                     FasionShuXingLie[ID][0].Add(id);
                     FasionShuXingLie[ID][3].Add(id);
                     FasionShuXingLie[ID][1].Add(id);
@@ -418,6 +412,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
                 id = arrInt[1];
                 if (sex == 0)
                 {
+                    SeedAllSexes(FasionShuXingZhi, ID);
                     FasionShuXingZhi[ID][0].Add(id);
                     FasionShuXingZhi[ID][3].Add(id);
                     FasionShuXingZhi[ID][1].Add(id);

@@ -1,6 +1,5 @@
 using com.game;
 using com.game.Public.Message;
-using Google.ProtocolBuffers;
 using UnityEngine;
 
 /// <summary>

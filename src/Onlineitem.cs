@@ -1,12 +1,7 @@
 using UnityEngine;
-using com.game.protocol;
 using com.game.proto;
 using com.game;
 using System.Collections.Generic;
-using com.game.module.core;
-using com.game.vo;
-using com.game.manager;
-using com.game.sound;
 
 /// <summary>
 /// One timed online reward: while its time has not been reached, it counts down locally each frame

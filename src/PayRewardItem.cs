@@ -1,5 +1,3 @@
-using Messager;
-using Process;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -48,7 +46,7 @@ public class PayRewardItem : UIController
         }
     }
 
-    public void SetDate(Chargemoney mobj, int type)
+    public void SetDate(Chargemoney mobj, int type = 0)
     {
         Init();
         // Clearing must follow Init because ClearReward indexes rewardlist, which Init fills; it

@@ -1,13 +1,6 @@
 using UnityEngine;
-using com.game.protocol;
 using com.game.proto;
 using com.game;
-using com.game.module.core;
-using com.game.vo;
-using com.game.manager;
-using com.game.sound;
-using com.game.Message;
-using com.game.module.map;
 
 /// <summary>
 /// One title row: an owned title can be shown or hidden, and an unowned title shows only the "not

@@ -1,8 +1,6 @@
 using com.game;
 using com.game.proto;
 using com.game.Public.Message;
-using com.game.utils;
-using Google.ProtocolBuffers;
 
 /// <summary>
 /// Popup for buying a tower buff with gold or gems; SetInfo must run before a buy button can send a
@@ -94,6 +92,6 @@ public class UIBuyBuff : UIWindow
             costType = type,
             towerFloor = CurInfo.Index
         };
-        UnitySingleton<NetManager>.Instance.GetGameNet().Send(ProtobufSerializer.Instance.ProtobufSerToBytes<ReqNpcClickMessage>(sb, (int)sb.msgID));
+        UnitySingleton<NetManager>.Instance.GetGameNet().Send(ProtobufSerializer.Instance.ProtobufSerToBytes<ReqSweepTowerBuffMessage>(sb, (int)sb.msgID));
     }
 }

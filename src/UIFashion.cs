@@ -1,8 +1,6 @@
 using UnityEngine;
-using PathologicalGames;
 using System;
 using System.Collections.Generic;
-using com.game.module.test;
 
 
 /// <summary>

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.module.test;
-using proto_dataxy;
  /// <summary>
  /// Reward window for a sweep: fixed pool of rewardMaxNum slots whose item icons appear one by one
  /// as each slot's fly-in tween reports back through EffectNotify.

@@ -1,0 +1,7 @@
+/// <summary>
+/// A manager that GameApp sets going once at start.
+/// </summary>
+public interface IManager
+{
+    void Init();
+}

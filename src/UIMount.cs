@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Mount window; holds the one mount effect that DataManager.LoadMountUIEffect instantiates.
+/// </summary>
+public class UIMount
+{
+    public static GameObject effectobj;
+}

@@ -1,0 +1,61 @@
+namespace com.game.proto
+{
+    using ProtoBuf;
+    using System;
+    using System.ComponentModel;
+
+    /// <summary>
+    /// Claims a welfare (login or online) reward of one day.
+    /// </summary>
+    [Serializable, ProtoContract(Name="ReqGetWelfareMessage")]
+    public class ReqGetWelfareMessage : IExtensible
+    {
+        private long _sendFrom;
+        private long _sendTo;
+        private int _type;
+        private int _dayId;
+        private IExtension extensionObject;
+        private Protos_Login _msgID = Protos_Login.ReqGetWelfare;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref this.extensionObject, createIfMissing);
+        }
+
+        [DefaultValue(0L), ProtoMember(2, IsRequired=false, Name="sendFrom", DataFormat=DataFormat.TwosComplement)]
+        public long sendFrom
+        {
+            get { return this._sendFrom; }
+            set { this._sendFrom = value; }
+        }
+
+        [DefaultValue(0L), ProtoMember(3, IsRequired=false, Name="sendTo", DataFormat=DataFormat.TwosComplement)]
+        public long sendTo
+        {
+            get { return this._sendTo; }
+            set { this._sendTo = value; }
+        }
+
+        /// <summary>Equals its DefaultValue, so it is not written unless changed.</summary>
+        [DefaultValue(Protos_Login.ReqGetWelfare), ProtoMember(1, IsRequired=false, Name="msgID", DataFormat=DataFormat.TwosComplement)]
+        public Protos_Login msgID
+        {
+            get { return this._msgID; }
+            set { this._msgID = value; }
+        }
+
+        [ProtoMember(4, IsRequired=true, Name="type", DataFormat=DataFormat.TwosComplement)]
+        public int type
+        {
+            get { return this._type; }
+            set { this._type = value; }
+        }
+
+        [ProtoMember(5, IsRequired=true, Name="dayId", DataFormat=DataFormat.TwosComplement)]
+        public int dayId
+        {
+            get { return this._dayId; }
+            set { this._dayId = value; }
+        }
+    }
+}

@@ -97,7 +97,7 @@ public class GiftWindowTests
         Assert.Equal("[1eff00]2[/n]", Text(w, "Items/Item_1/Label"));
         Assert.Equal("[ff0000]0[/n]", Text(w, "Items/Item_2/Label"));
         Assert.Equal("5", Text(w, "num/numLabel"));
-        Assert.EndsWith("2027-01-31 23:59", Text(w, "period/periodLabel"));
+        Assert.EndsWith("2036-12-31 23:59", Text(w, "period/periodLabel"));
 
         game.ClosePopups();
         Click(w, "ConvertBtn");

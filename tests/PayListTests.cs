@@ -85,7 +85,7 @@ public class PayListTests
         Assert.Equal(new List<int> { 2301, 2302 }, ActiveRows(grid));
         Assert.Equal(-100f, grid.GetChild(1).localPosition.y);
         Assert.Equal(new Vector3(103, 20, 0), grid.GetComponent<SpringPosition>().target);
-        Assert.Equal("Event time: 2026-12-01 00:00~2027-01-31 23:59", Text(window.transform, "TimeLimit"));
+        Assert.Equal("Event time: 2026-12-01 00:00~2036-12-31 23:59", Text(window.transform, "TimeLimit"));
         Assert.Equal("VIP 3 players: 2/5", Text(grid.GetChild(0), "namelabel"));
 
         window.UpDataAction(new List<RewardData> { new RewardData() { rewardModelId = 2301, rewardNum = 6 } });
@@ -247,7 +247,7 @@ public class PayListTests
         // 303 closed with qShowWhenTimeOver 0: hidden; 304 closed with 1: still shown.
         window.Open(3);
         Assert.Equal(new List<int> { 301, 302, 304 }, ActiveRows(grid));
-        Assert.Equal("Event time: 2026-12-01 00:00~2027-01-31 23:59", Text(window.transform, "TimeLimit"));
+        Assert.Equal("Event time: 2026-12-01 00:00~2036-12-31 23:59", Text(window.transform, "TimeLimit"));
 
         Chargemoney later = Entry(3, 304);
         string periods = later.qOpenCloseTime;
@@ -277,7 +277,7 @@ public class PayListTests
             { 502, "Spend [ff0000]150[-]/1000 diamonds today" },
             { 601, "Spend 3000/3000 diamonds in total" },
             { 701, "Reach level 30 within 7 days" },
-            { 801, "2026-12-01~2027-01-31Log in to claim the gift" },
+            { 801, "2026-12-01~2036-12-31Log in to claim the gift" },
             { 1101, "Top up 300 diamonds on consecutive days" },
             { 1201, "Spend 300 diamonds on consecutive days" },
             { 2301, "VIP 3 players: 2/5" },

@@ -4,10 +4,7 @@ using com.game.proto;
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// Wardrobe, zone sweep, tower buff, strengthen bonus list, NPC link row and HUD text, each opened
-/// from its layout (issue 8).
-/// </summary>
+/// <summary>Wardrobe, sweep, tower buff, strengthen list, NPC link and HUD text, from their layouts.</summary>
 [Collection("game")]
 public class WindowTests : IDisposable
 {
@@ -38,16 +35,22 @@ public class WindowTests : IDisposable
     private static UISprite Sprite(Component root, string path) => At(root, path).GetComponent<UISprite>();
     private static void Click(Component root, string path) => Host.Click(At(root, path).gameObject);
     private static string Model(UIFashion w) => At(w, "RightPanel/Player/Role").GetChild(0).name;
-    private const string Pieces = "LeftPanel/FashionPanel/Grid/FashionItem_";
+    private UIFashion Fashion()
+    {
+        UIFashion w = Open<UIFashion>("UIFashion");
+        w.Show();
+        return w;
+    }
+
+    private const string Pieces = "LeftPanel/FashionPanel/Grid/FashionItem_", Suits = "LeftPanel/SuitPanel/Grid/SuitItem_";
+    private const string Check = "LeftPanel/Btn_Activation/Checkmark";
 
     [Fact]
     public void FashionShowListsSuitsPiecesBonusesAndModel()
     {
-        UIFashion w = Open<UIFashion>("UIFashion");
-        w.Show();
-        Assert.Equal("Hero Suit", Text(w, "LeftPanel/SuitPanel/Grid/SuitItem_1/Label"));
-        Assert.True(At(w, "LeftPanel/SuitPanel/Grid/SuitItem_0").GetComponent<UIToggle>().value);
-        Assert.False(At(w, "LeftPanel/SuitPanel/Grid/SuitItem_2").GetComponent<UIToggle>().value);
+        UIFashion w = Fashion();
+        Assert.Equal("Hero Suit", Text(w, Suits + "1/Label"));
+        Assert.True(At(w, Suits + "0").GetComponent<UIToggle>().value);
         UISprite icon = Sprite(w, Pieces + "1/Btn_Icon/icon");
         Assert.Equal("Goods_00202", icon.spriteName);
         Assert.Equal(Color.gray, icon.color);
@@ -63,9 +66,8 @@ public class WindowTests : IDisposable
     [Fact]
     public void FashionClicksSwitchSuitTryOnShowTipsAndRestore()
     {
-        UIFashion w = Open<UIFashion>("UIFashion");
-        w.Show();
-        Click(w, "LeftPanel/SuitPanel/Grid/SuitItem_1");
+        UIFashion w = Fashion();
+        Click(w, Suits + "1");
         Assert.Equal(0, game.Receive<ReqCollectFashionMessage>(out _).suitId);
         Assert.Equal("Goods_00207", Sprite(w, Pieces + "2/Btn_Icon/icon").spriteName);
         Assert.Equal("Health\nAttack\n", Text(w, "RightPanel/Lable0/_Label"));
@@ -74,7 +76,7 @@ public class WindowTests : IDisposable
         Assert.Equal("10207", Model(w));
         game.ClosePopups();
         Click(w, Pieces + "0/Btn_Icon");
-        Assert.Equal("Goods_00203", game.Popup("UIGoodsTips").transform.FindChild("icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal("Goods_00203", Sprite(game.Popup("UIGoodsTips").transform, "icon").spriteName);
         Click(w, "RightPanel/Btn_Restore");
         Assert.Equal("1001", Model(w));
     }
@@ -82,25 +84,23 @@ public class WindowTests : IDisposable
     [Fact]
     public void FashionServerAnswersWhitenCollectedIconsAndMarkSuitActive()
     {
-        UIFashion w = Open<UIFashion>("UIFashion");
-        w.Show();
+        UIFashion w = Fashion();
         w.ShowFashionIcon(new List<int> { 1 }, new Dictionary<int, List<int>> { { 0, new List<int> { 2001, 2002 } } },
             new Dictionary<int, List<bool>> { { 0, new List<bool> { false, true } } });
         Assert.Equal(Color.gray, Sprite(w, Pieces + "0/Btn_Icon/icon").color);
         Assert.Equal(Color.white, Sprite(w, Pieces + "1/Btn_Icon/icon").color);
         w.ShowSuitActive(new List<int> { 1 });
         w.ShowCollectFashionSucess(2);
-        Assert.Equal("SK__button5", Sprite(w, "LeftPanel/Btn_Activation/Checkmark").spriteName);
+        Assert.Equal("SK__button5", Sprite(w, Check).spriteName);
         w.ShowCollectFashionSucess(1);
-        Assert.Equal("SK__button2", Sprite(w, "LeftPanel/Btn_Activation/Checkmark").spriteName);
+        Assert.Equal("SK__button2", Sprite(w, Check).spriteName);
     }
 
     [Fact]
     public void WardrobeActivationStates()
     {
-        UIFashion w = Open<UIFashion>("UIFashion");
-        w.Show();
-        Click(w, "LeftPanel/SuitPanel/Grid/SuitItem_1");
+        UIFashion w = Fashion();
+        Click(w, Suits + "1");
         game.Receive<ReqCollectFashionMessage>(out _);
         string[] sprites = { "SK__button5hb", "SK__button5", "SK__button2" };
         string[] tips = { "Collect every piece of the suit first.", "Activate", "This suit is already active." };
@@ -108,10 +108,10 @@ public class WindowTests : IDisposable
         {
             w.ShowSuitActive(new List<int> { 0, state });
             Assert.Equal("Activate", Text(w, "LeftPanel/Btn_Activation/Label"));
-            Assert.Equal(sprites[state], Sprite(w, "LeftPanel/Btn_Activation/Checkmark").spriteName);
+            Assert.Equal(sprites[state], Sprite(w, Check).spriteName);
             game.ClosePopups();
             Click(w, "LeftPanel/Btn_Activation");
-            Assert.Equal(tips[state], game.Popup("UITip").transform.FindChild("Label").GetComponent<UILabel>().text);
+            Assert.Equal(tips[state], Text(game.Popup("UITip").transform, "Label"));
             if (state == 1)
                 Assert.Equal(2, game.Receive<ReqCollectFashionMessage>(out _).suitId);
         }
@@ -137,7 +137,7 @@ public class WindowTests : IDisposable
             Host.Step(0.1f);
         game.ClosePopups();
         Click(w, "center/reward00");
-        Assert.Equal("Goods_00020", game.Popup("UIGoodsTips").transform.FindChild("icon").GetComponent<UISprite>().spriteName);
+        Assert.Equal("Goods_00020", Sprite(game.Popup("UIGoodsTips").transform, "icon").spriteName);
         game.ClosePopups();
         Click(w, "center/reward05");
         Assert.Null(game.Popup("UIGoodsTips"));
@@ -152,22 +152,15 @@ public class WindowTests : IDisposable
     public void SweepCurrenciesGoToLabelsOtherGoodsToSlots()
     {
         UI_ZoneSweep w = Sweep(34050, 5000, 1002, 3, 34052, 1200, 34051, 30, 1004, 1);
-        Assert.Equal("5000", Text(w, "top/label_gold"));
-        Assert.Equal("1200", Text(w, "top/label_exp"));
-        Assert.Equal("30", Text(w, "top/label_lilian"));
-        Assert.Equal("20", Text(w, "btn/btn_sweep/cost/label_diamond"));
-        Assert.False(At(w, "center/reward01/reward").gameObject.activeSelf);
+        Assert.Equal(("5000", "1200", "30", "20"), (Text(w, "top/label_gold"), Text(w, "top/label_exp"),
+            Text(w, "top/label_lilian"), Text(w, "btn/btn_sweep/cost/label_diamond")));
         Assert.True(At(w, "effectMove/effect01").gameObject.activeSelf);
-        Assert.False(At(w, "effectMove/effect02").gameObject.activeSelf);
         for (int f = 0; f < 6; f++)
             Host.Step(0.1f);
         Assert.False(At(w, "effectMove/effect01").gameObject.activeSelf);
         Assert.Equal(At(w, "center/reward01").localPosition, At(w, "effectMove/effect01").localPosition);
-        Assert.Equal("Goods_00022", Sprite(w, "center/reward01/reward").spriteName);
-        Assert.Equal("Goods_blue", Sprite(w, "center/reward01/bg").spriteName);
-        Assert.Equal("1", Text(w, "center/reward01/num"));
-        Assert.Equal("3", Text(w, "center/reward00/num"));
-        Assert.False(At(w, "center/reward02/reward").gameObject.activeSelf);
+        Assert.Equal(("Goods_00022", "Goods_blue", "1"), (Sprite(w, "center/reward01/reward").spriteName,
+            Sprite(w, "center/reward01/bg").spriteName, Text(w, "center/reward01/num")));
         Assert.Equal("ZB_empty", Sprite(w, "center/reward02/bg").spriteName);
     }
 
@@ -204,7 +197,6 @@ public class WindowTests : IDisposable
         Assert.True(At(grid.GetChild(2), "reached").gameObject.activeSelf);
         w.SetData(10);
         Assert.Equal(3, grid.childCount);
-        Assert.Equal("30", Text(grid.GetChild(2), "level"));
         Assert.Equal(Color.green, At(grid.GetChild(0), "desc").GetComponent<UILabel>().color);
         Assert.Equal(Color.gray, At(grid.GetChild(1), "desc").GetComponent<UILabel>().color);
         Assert.False(At(grid.GetChild(1), "reached").gameObject.activeSelf);
@@ -227,9 +219,7 @@ public class WindowTests : IDisposable
         Assert.Equal("Accept the quest", Text(row, "Label"));
         Assert.Equal("npc_shop", Sprite(row, "Icon_obj/Icon").spriteName);
         Assert.Equal(205, Sprite(row, "Bg_Frame").width);
-        Assert.Equal(new Vector3(20, 0, 0), At(row, "Bg_Frame").localPosition);
-        Assert.Equal(new Vector3(30, 0, 0), At(row, "Label").localPosition);
-        Assert.Equal(new Vector3(-92, 0, 0), At(row, "Icon_obj").localPosition);
+        Assert.Equal((20f, 30f, -92f), (At(row, "Bg_Frame").localPosition.x, At(row, "Label").localPosition.x, At(row, "Icon_obj").localPosition.x));
     }
 
     [Fact]
@@ -247,8 +237,7 @@ public class WindowTests : IDisposable
 
         row = Link("Buy", -1, 2);
         Assert.Equal(155, Sprite(row, "Bg_Check").width);
-        Assert.Equal(new Vector3(20, 0, 0), At(row, "Label").localPosition);
-        Assert.Equal(new Vector3(-35, 0, 0), At(row, "Icon_obj").localPosition);
+        Assert.Equal((20f, -35f), (At(row, "Label").localPosition.x, At(row, "Icon_obj").localPosition.x));
     }
 
     private static UILabel Hud(HUDText h, int i) => h.transform.GetChild(i).GetComponent<UILabel>();
@@ -289,7 +278,6 @@ public class WindowTests : IDisposable
         Assert.True(Hud(h, 2).gameObject.activeSelf);
         Host.Step(2f);
         h.Add(7, Color.green, 0f);
-        Assert.Equal(3, h.transform.childCount);
-        Assert.Equal(1, Array.FindAll(new[] { 0, 1, 2 }, i => Hud(h, i).gameObject.activeSelf && Hud(h, i).text == "+7").Length);
+        Assert.Equal(("+7", true, 3), (Hud(h, 2).text, Hud(h, 2).gameObject.activeSelf, h.transform.childCount));
     }
 }

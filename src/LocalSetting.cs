@@ -23,15 +23,6 @@ public static class LocalSetting
         root.Save(FilePath);
     }
 
-    /// <summary>
-    /// The stored value, or defaultValue when the key was never set.
-    /// </summary>
-    public static string GetString(string key, string defaultValue = "")
-    {
-        string value;
-        return Load().TryGetValue(key, out value) ? value : defaultValue;
-    }
-
     static Dictionary<string, string> Load()
     {
         Dictionary<string, string> all = new Dictionary<string, string>();

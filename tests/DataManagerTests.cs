@@ -36,13 +36,22 @@ public class DataManagerTests
         data.SetGuideOver(9001);
         data.SetGuideOver(9002);
         Assert.False(data.HasThisGuide(GuideTriggerType.OpenWindow, 5, 3));
-        Assert.Equal("_9001_9002", LocalSetting.GetString("TesterK_GO1"));
+        Assert.Equal("_9001_9002", Stored("TesterK_GO1"));
 
         data.SetGuideOver(-1);
         Assert.Empty(data.OverGuideList);
         Assert.True(data.HasThisGuide(GuideTriggerType.OpenWindow, 5, 3));
-        Assert.Equal(string.Empty, LocalSetting.GetString("TesterK_GO1", "unset"));
+        Assert.Equal(string.Empty, Stored("TesterK_GO1"));
         data.GuideIndexList.Remove(key);
+    }
+
+    /// <summary>
+    /// The value LocalSetting wrote to its file for key.
+    /// </summary>
+    private static string Stored(string key)
+    {
+        string file = System.IO.Path.Combine(System.AppContext.BaseDirectory, "LocalSetting.xml");
+        return System.Xml.Linq.XElement.Load(file).Elements("item").Single(e => (string)e.Attribute("key") == key).Attribute("value").Value;
     }
 
     [Fact]

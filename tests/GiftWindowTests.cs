@@ -182,9 +182,9 @@ public class GiftWindowTests
     [InlineData("day1", 2, 0, 0, "Claim", "SK__button5", 2001)]
     [InlineData("day2", 2, 1, 0, "Claimed", "SK__button5hb", 0)]
     [InlineData("day2", 1, 0, 0, "Claim", "SK__button5hb", 0)]
-    [InlineData("repay", 0, 0, 0, "Buy", "SK__button5", -1)]
-    [InlineData("repay", 0, 0, 1, "Claimed", "SK__button5hb", 0)]
-    [InlineData("repay", 0, 0, 2, "Claim", "SK__button5", 2101)]
+    [InlineData("repay", 2, 0, 0, "Buy", "SK__button5", -1)]
+    [InlineData("repay", 2, 0, 1, "Claimed", "SK__button5hb", 0)]
+    [InlineData("repay", 2, 0, 2, "Claim", "SK__button5", 2101)]
     public void FristPayButtonFollowsTheClaimState(string tab, int day1, int day2, int repay, string text, string sprite, int sent)
     {
         game.NewPlayer();
@@ -196,6 +196,7 @@ public class GiftWindowTests
             FristPayXM w = game.Open<FristPayXM>("FristPayXM");
             w.Open(20);
             Click(w, "DayButton/" + tab);
+            Assert.True(w.transform.FindChild("DayButton/" + tab).GetComponent<UIToggle>().value);
             Assert.Equal(text, Text(w, "Btn_FristPay/namelabel"));
             Assert.Equal(sprite, Sprite(w, "Btn_FristPay/bg"));
             Click(w, "Btn_FristPay");

@@ -103,10 +103,10 @@ public class RowTests
     public void J4_TitleShowAndHideReachServer()
     {
         game.NewPlayer();
-        TittleItem row = Title(new TitleInfo() { recvTime = 1700000000, show = false });
-        foreach (string button in new[] { "btn_Get", "btn_Canel" })
+        foreach (bool shown in new[] { false, true })
         {
-            Click(row, button);
+            TittleItem row = Title(new TitleInfo() { recvTime = 1700000000, show = shown });
+            Click(row, shown ? "btn_Canel" : "btn_Get");
             ReqShowOrHideTitleMessage msg = game.Receive<ReqShowOrHideTitleMessage>(out int id);
             Assert.Equal((int)Protos_Login.ReqShowOrHideTitle, id);
             Assert.Equal(611, msg.titleId);
@@ -154,6 +154,7 @@ public class RowTests
         Assert.Equal((int)Protos_Login.ReqGetWelfare, id);
         Assert.Equal(new[] { 2, 1 }, new[] { msg.type, msg.dayId });
 
+        data.ThirtyRewardDays[5] = 1;
         ContinuedThirtyDayItem thirty = game.Open<ContinuedThirtyDayItem>("ContinuedThirtyDayItem");
         thirty.setData(new ThirtyReward() { DayID = 5, Reward = "1006=1" }, 3);
         game.ClosePopups();

@@ -68,6 +68,8 @@ public class WindowTests : IDisposable
     {
         UIFashion w = Fashion();
         Click(w, Suits + "1");
+        Assert.True(At(w, Suits + "1").GetComponent<UIToggle>().value);
+        Assert.False(At(w, Suits + "0").GetComponent<UIToggle>().value);
         Assert.Equal(0, game.Receive<ReqCollectFashionMessage>(out _).suitId);
         Assert.Equal("Goods_00207", Sprite(w, Pieces + "2/Btn_Icon/icon").spriteName);
         Assert.Equal("Health\nAttack\n", Text(w, "RightPanel/Lable0/_Label"));

@@ -34,9 +34,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>What NGUI's camera does on a click: OnClick() on every enabled behaviour of go.</summary>
+        /// <summary>What NGUI's camera does on a click: OnClick() on every enabled behaviour of go;
+        /// nothing when go is hidden (not active in the hierarchy), as the camera never hits it.</summary>
         public static void Click(GameObject go)
         {
+            if (!go.activeInHierarchy)
+                return;
             foreach (Component c in go.components.ToArray())
             {
                 if (c is Behaviour b && b.enabled)
@@ -44,9 +47,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>OnDrag(delta) on every enabled behaviour of go.</summary>
+        /// <summary>OnDrag(delta) on every enabled behaviour of go; nothing when go is hidden.</summary>
         public static void Drag(GameObject go, Vector2 delta)
         {
+            if (!go.activeInHierarchy)
+                return;
             foreach (Component c in go.components.ToArray())
             {
                 if (c is Behaviour b && b.enabled)

@@ -2,6 +2,7 @@
 // widgets hold their values; a label measures its text; the grid, tweens and springs move
 // transforms when Host.Step updates them.
 using System;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
@@ -101,9 +102,36 @@ public class UIGrid : MonoBehaviour
     }
 }
 
+/// <summary>
+/// A checkbox or tab. Turning on a toggle of a group other than 0 turns off the other enabled
+/// toggles of that group; a click turns a grouped toggle on and flips one of group 0.
+/// </summary>
 public class UIToggle : MonoBehaviour
 {
-    public bool value { get; set; }
+    static readonly List<UIToggle> enabledToggles = new List<UIToggle>();
+    public int group;
+    bool state;
+
+    public bool value
+    {
+        get { return state; }
+        set
+        {
+            if (value && group != 0)
+            {
+                foreach (UIToggle other in enabledToggles)
+                {
+                    if (other != this && other.group == group)
+                        other.state = false;
+                }
+            }
+            state = value;
+        }
+    }
+
+    void OnEnable() { enabledToggles.Add(this); }
+    void OnDisable() { enabledToggles.Remove(this); }
+    void OnClick() { value = group == 0 ? !value : true; }
 }
 
 /// <summary>A drag moves target by the delta along dragMovement (no panel to restrict within).</summary>

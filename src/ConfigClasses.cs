@@ -113,6 +113,22 @@ public class LivenessItem
     public int ID;
 }
 
+/// <summary>Root of q_guide.</summary>
+public class GuideConfig
+{
+    public List<GuideItem> GuideList = new List<GuideItem>();
+}
+
+/// <summary>A guide: its index, and its trigger (type, group, task), or the level of a level guide.</summary>
+public class GuideItem
+{
+    public int ID;
+    public int type;
+    public int group;
+    public int task;
+    public int level;
+}
+
 /// <summary>Root of q_livenessaward.</summary>
 public class LivenessawardManager
 {

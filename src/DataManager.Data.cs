@@ -137,6 +137,7 @@ public partial class DataManager
         StartCoroutine(LoadFestivalConfig());
         StartCoroutine(LoadFullStrengthConfig());
         StartCoroutine(LoadPKStateConfig());
+        StartCoroutine(LoadGuideConfig());
     }
 
     /// <summary>
@@ -165,6 +166,47 @@ public partial class DataManager
             table.Add(new Dictionary<int, Chargemoney>());
         }
         return table;
+    }
+
+    /// <summary>
+    /// Registers each guide of q_guide under its key (GetGuideKey): by level when the row gives
+    /// one, else by trigger type, group and task.
+    /// </summary>
+    IEnumerator LoadGuideConfig()
+    {
+        string Url = UnitySingleton<AssetManager>.Instance.GetUrl("xml_other_q_guide");
+        WWW _www = new WWW(Url);
+        yield return _www;
+        if (_www.error != null)
+        {
+            Helper.LogError(_www.error);
+            yield break;
+        }
+        GuideConfig obj = MyXML.LoadXml<GuideConfig>(_www.assetBundle.LoadAsset("q_guide") as TextAsset);
+        GuideIndexList.Clear();
+        for (int i = 0; i < obj.GuideList.Count; i++)
+        {
+            GuideItem item = obj.GuideList[i];
+            string key = item.level > 0 ? GetGuideKey(item.level) : GetGuideKey((GuideTriggerType)item.type, item.group, item.task);
+            GuideIndexList[key] = item.ID;
+        }
+        _www.assetBundle.Unload(false);
+        _www = null;
+    }
+
+    /// <summary>
+    /// Fills OverGuideList again from what SetGuideOver stored ("_3_7") for the main player on the
+    /// chosen server.
+    /// </summary>
+    public void LoadOverGuides()
+    {
+        OverGuideList.Clear();
+        string stored = LocalSetting.GetString(UnitySingleton<PlayerManager>.Instance.GetMainPlayer().DisName + "K_GO" + UnitySingleton<GameApp>.Instance.ChoseServerInfo.id);
+        foreach (string part in stored.Split(new char[] { '_' }, System.StringSplitOptions.RemoveEmptyEntries))
+        {
+            int index = int.Parse(part);
+            OverGuideList[index] = index;
+        }
     }
 
     IEnumerator LoadStringConfig()

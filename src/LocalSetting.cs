@@ -23,6 +23,13 @@ public static class LocalSetting
         root.Save(FilePath);
     }
 
+    /// <summary>The value stored under key; empty when unset.</summary>
+    public static string GetString(string key)
+    {
+        string value;
+        return Load().TryGetValue(key, out value) ? value : string.Empty;
+    }
+
     static Dictionary<string, string> Load()
     {
         Dictionary<string, string> all = new Dictionary<string, string>();

@@ -1,5 +1,5 @@
 /// <summary>
-/// Holds the main player, set from the login reply.
+/// Holds the main player, set from the login reply; setting it reads back the player's finished guides.
 /// </summary>
 public class PlayerManager : UnitySingleton<PlayerManager>
 {
@@ -13,5 +13,6 @@ public class PlayerManager : UnitySingleton<PlayerManager>
     public void SetMainPlayer(Player player)
     {
         mainPlayer = player;
+        UnitySingleton<DataManager>.Instance.LoadOverGuides();
     }
 }

@@ -22,36 +22,26 @@ public class DataManagerTests
     }
 
     [Fact]
-    public void GuidesAreFinishedAndClearedPerPlayerAndServer()
+    public void ShippedGuidesAreFinishedKeptForThePlayerAndCleared()
     {
         game.NewPlayer();
-        string key = data.GetGuideKey(GuideTriggerType.OpenWindow, 5, 3);
-        Assert.Equal("2_5,3", key);
-        Assert.Equal("9_12", data.GetGuideKey(12));
-        data.GuideIndexList[key] = 9001;
-        data.OverGuideList.Clear();
+        data.SetGuideOver(-1);
         Assert.True(data.HasThisGuide(GuideTriggerType.OpenWindow, 5, 3));
+        Assert.Equal(103, data.GuideIndexList[data.GetGuideKey(12)]);
         Assert.False(data.HasThisGuide(GuideTriggerType.Task, 5, 3));
 
-        data.SetGuideOver(9001);
-        data.SetGuideOver(9002);
+        data.SetGuideOver(102);
+        data.SetGuideOver(101);
         Assert.False(data.HasThisGuide(GuideTriggerType.OpenWindow, 5, 3));
-        Assert.Equal("_9001_9002", Stored("TesterK_GO1"));
+        Assert.Equal("_102_101", LocalSetting.GetString("TesterK_GO1"));
+        data.OverGuideList.Clear();
+        game.NewPlayer();
+        Assert.False(data.HasThisGuide(GuideTriggerType.OpenWindow, 5, 3));
+        Assert.False(data.HasThisGuide(GuideTriggerType.Task, 1, 1));
 
         data.SetGuideOver(-1);
-        Assert.Empty(data.OverGuideList);
         Assert.True(data.HasThisGuide(GuideTriggerType.OpenWindow, 5, 3));
-        Assert.Equal(string.Empty, Stored("TesterK_GO1"));
-        data.GuideIndexList.Remove(key);
-    }
-
-    /// <summary>
-    /// The value LocalSetting wrote to its file for key.
-    /// </summary>
-    private static string Stored(string key)
-    {
-        string file = System.IO.Path.Combine(System.AppContext.BaseDirectory, "LocalSetting.xml");
-        return System.Xml.Linq.XElement.Load(file).Elements("item").Single(e => (string)e.Attribute("key") == key).Attribute("value").Value;
+        Assert.Equal(string.Empty, LocalSetting.GetString("TesterK_GO1"));
     }
 
     [Fact]

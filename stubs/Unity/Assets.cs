@@ -113,8 +113,9 @@ namespace UnityEngine
 
     /// <summary>
     /// Builds a prefab (never live) from a .layout file: one line per object,
-    /// `path Component... field=value...`; `.` is the root, named after the file. A field not found on the line's components is looked up on the
-    /// object's Transform (e.g. localPosition=0,-40,0).
+    /// `path Component... field=value...`; `.` is the root, named after the file. A field not
+    /// found on the line's components is looked up on the object's Transform (e.g.
+    /// localPosition=0,-40,0).
     /// </summary>
     internal static class Layout
     {

@@ -87,16 +87,16 @@ public class ContinuedDayItem : UIController
                 rewardObjs[i].SetActive(false);
                 continue;
             }
-            // goodsDataList gets an entry only when the goods lookup succeeds, and entries are
-            // added in slot order.
+            // goodsDataList gets one entry per slot, in slot order, so a click on slot i reads entry
+            // i; a slot whose goods do not resolve is hidden.
             RewardData _rewardData = Reward.GetReardData(i);
             if (_rewardData != null)
             {
                 GoodsData _goodsData = GoodsManager.Instance.GetGoods(_rewardData.rewardModelId);
+                goodsDataList.Add(_goodsData);
+                rewardObjs[i].SetActive(_goodsData != null);
                 if (_goodsData != null)
                 {
-                    goodsDataList.Add(_goodsData);
-                    rewardObjs[i].SetActive(true);
                     goodIcons[i].spriteName = _goodsData.IconName;
                     goodKuangs[i].spriteName = GoodsManager.Instance.GetLevelIconName(_goodsData.Quality);
                     good_reNums[i].text = _rewardData.rewardNum.ToString();
@@ -104,6 +104,7 @@ public class ContinuedDayItem : UIController
             }
             else //隐藏空缺的物品icon
             {
+                goodsDataList.Add(null);
                 rewardObjs[i].SetActive(false);
             }
         }

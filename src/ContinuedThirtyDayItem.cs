@@ -59,12 +59,12 @@ public class ContinuedThirtyDayItem : UIController
         thirtyMyReward = Reward;
         // dayValue picks one of three buttons (0, 1 or 2); any other value leaves none visible.
         int dayValue = DataManager.Instance.GetThirtyRewardDayValue(Reward.DayID);
-        // Days 1–3 get st, nd and rd; every other day gets th.
-        if (Reward.DayID == 1)
+        // Days 1–3 and 21–23 get st, nd and rd; every other day gets th.
+        if (Reward.DayID % 10 == 1 && Reward.DayID != 11)
             DayCount = "st";
-        else if (Reward.DayID == 2)
+        else if (Reward.DayID % 10 == 2 && Reward.DayID != 12)
             DayCount = "nd";
-        else if (Reward.DayID == 3)
+        else if (Reward.DayID % 10 == 3 && Reward.DayID != 13)
             DayCount = "rd";
         else
             DayCount = "th";
@@ -82,15 +82,15 @@ public class ContinuedThirtyDayItem : UIController
                 rewardObjs[i].SetActive(false);
                 continue;
             }
-            // Only goods that resolve are added to goodsDataList, in slot order.
+            // goodsDataList gets one entry per slot, in slot order; unresolved goods hide the slot.
             RewardData _rewardData = Reward.GetReardData(i);
             if (_rewardData != null)
             {
                 GoodsData _goodsData = GoodsManager.Instance.GetGoods(_rewardData.rewardModelId);
+                goodsDataList.Add(_goodsData);
+                rewardObjs[i].SetActive(_goodsData != null);
                 if (_goodsData != null)
                 {
-                    goodsDataList.Add(_goodsData);
-                    rewardObjs[i].SetActive(true);
                     goodIcons[i].spriteName = _goodsData.IconName;
                     goodKuangs[i].spriteName = GoodsManager.Instance.GetLevelIconName(_goodsData.Quality);
                     good_reNums[i].text = _rewardData.rewardNum.ToString();
@@ -98,6 +98,7 @@ public class ContinuedThirtyDayItem : UIController
             }
             else //隐藏空缺的物品icon
             {
+                goodsDataList.Add(null);
                 rewardObjs[i].SetActive(false);
             }
         }

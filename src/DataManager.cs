@@ -851,11 +851,11 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         }
         else if (infoA.killNum == infoB.killNum)
         {
-            if (infoA.deathNum <= infoB.deathNum)
+            if (infoA.deathNum < infoB.deathNum)
             {
                 return -1;
             }
-            return 1;
+            return infoA.deathNum == infoB.deathNum ? 0 : 1;
         }
         return -1;
     }

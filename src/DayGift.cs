@@ -111,10 +111,15 @@ public class DayGift : UIWindow
     /// </summary>
     void SetLoadItem(int index,int id)
     {
-        // Clears the model ids from the previous tier before the slots are filled again.
+        // Clears the model ids, icons, counts and names of the previous tier before the slots are
+        // filled again.
         for(int i = 0; i < indexlist.Length; i++)
         {
             indexlist[i] = 0;
+            goodlist[i].name = "Goods" + (i + 1);
+            goodlist[i].FindChild("Icon").GetComponent<UISprite>().spriteName = "ZB_empty";
+            goodlist[i].FindChild("levelIcon").GetComponent<UISprite>().spriteName = "Goods_white";
+            goodlist[i].FindChild("NumLabel").GetComponent<UILabel>().text = string.Empty;
         }
         Chargemoney item = new Chargemoney();
         foreach (int key in UnitySingleton<DataManager>.Instance.ChargemoneyTable[index-1].Keys)
@@ -125,8 +130,11 @@ public class DayGift : UIWindow
             actionid = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].ID;
             rewardCout = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].GetRewardListCount();
         }
-        // Turns on as many tier buttons as there are reward tiers. A count above 3 shows none.
-        // Buttons already shown are never hidden here.
+        // Hides the tier buttons, then turns on as many as there are reward tiers. A count above 3
+        // shows none.
+        BtnReward01.gameObject.transform.parent.gameObject.SetActive(false);
+        BtnReward02.gameObject.transform.parent.gameObject.SetActive(false);
+        BtnReward03.gameObject.transform.parent.gameObject.SetActive(false);
         switch (rewardCout)
         {
             case 1:
@@ -208,8 +216,8 @@ public class DayGift : UIWindow
             // AAA counts slots across both lists. Anything past the four slots is skipped but
             // still counted.
             int AAA = 0;
-            // The shared list at index 0 shows only when the occupation has its own entry. The
-            // occupation list is read anyway, so an occupation outside the list throws.
+            // The shared list at index 0 and the occupation list show only when the occupation
+            // has its own entry.
             if(occupation< item.ShowNormalRewardList.Count)
             {
                 showitemcount = item.ShowNormalRewardList[0].Count;
@@ -224,7 +232,7 @@ public class DayGift : UIWindow
                 AAA++;
 
             }
-            showitemcount = item.ShowNormalRewardList[occupation ].Count;
+            showitemcount = occupation < item.ShowNormalRewardList.Count ? item.ShowNormalRewardList[occupation ].Count : 0;
             for (int j = 0; j < showitemcount ; j++)
             {
                 if (AAA < itemlistcount)
@@ -242,7 +250,7 @@ public class DayGift : UIWindow
 
     /// <summary>
     /// Renames the slot to "Goods" plus the model id, so OnUIEvent can read the id back from the
-    /// clicked name. Unknown goods leave the slot as it was.
+    /// clicked name. Unknown goods leave the slot empty, as SetLoadItem cleared it.
     /// </summary>
     private void loaditem(int index,RewardData rgood)
     {

@@ -106,8 +106,7 @@ public class Festival : UIWindow {
 		if(UnitySingleton<DataManager>.Instance.FestivalInfos != null && UnitySingleton<DataManager>.Instance.FestivalInfos.Count > 0) {
 			FestivalItem item = UnitySingleton<DataManager>.Instance.FestivalInfos[0];
 			m_id = item.Id;
-			// GetNeedGoods returns null for an empty demand string, and the loop below would then
-			// throw on Length.
+			// GetNeedGoods returns an empty array for an empty demand string.
 			m_NeedGoodsID = GetNeedGoods(item.GoodsDemand);
 			for(int i = 0; i < m_NeedGoodsID.Length; ++i) {
 				if(i >= m_Num) { break; }
@@ -135,6 +134,7 @@ public class Festival : UIWindow {
 	//检测道具数量;
 	private void UpdateNums() {
 		for(int i = 0; i < m_NeedGoodsID.Length; ++i) {
+			if(i >= m_Num) { break; }
 			int count = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetGoodsNum(m_NeedGoodsID[i]);
 			// Each need is met by one unit: below 1 shows red, 1 or more shows green.
 			if(count < 1) {
@@ -160,7 +160,7 @@ public class Festival : UIWindow {
 		// Format is "id=x,id=y"; only the part before '=' is kept, so "101=1,102=1" gives
 		// {101,102}.
 		if(str.Equals(string.Empty)) {
-			return null;
+			return new int[0];
 		}
 		int[] goods;
 		string[] ss = str.Split(',');
@@ -175,7 +175,7 @@ public class Festival : UIWindow {
 		// Format is "key,id=x;key,id=y", keyed by occupation; "0,500=1" gives {0:500}. A repeated
 		// key makes Add throw.
 		if(str.Equals(string.Empty)) {
-			return null;
+			return new Dictionary<int, int>();
 		}
 		Dictionary<int, int> goods = new Dictionary<int, int>();
 		string[] ss = str.Split(';');
@@ -190,6 +190,8 @@ public class Festival : UIWindow {
 		// Slot names are 1-based ("Item_2" maps to index 1) while the need array is 0-based.
 		if(name.StartsWith("Item_")) {
 			string[] ss = name.Split('_');
+			// A slot past the needed goods, or any slot before an entry is loaded, shows nothing.
+			if(m_NeedGoodsID == null || int.Parse(ss[1]) > m_NeedGoodsID.Length) { return; }
 			UnitySingleton<UIManager>.Instance.ShowGoodsTips(UnitySingleton<GoodsManager>.Instance.GetGoods(m_NeedGoodsID[int.Parse(ss[1]) - 1]),
 				                                         ShowType.SHOW_OTHER);
 			return;

@@ -53,6 +53,7 @@ public class FiveStartsGoodCompent : UIWindow {
 			goodsCount[i].text = string.Empty;
 			goods[i].spriteName = "ZB_empty";
 			quanlityofgoods[i].spriteName = "Goods_white";
+			goods[i].transform.parent.name = "Item0" + (i + 1);
 		}
 	}
 
@@ -152,9 +153,8 @@ public class FiveStartsGoodCompent : UIWindow {
 			}
 			temp++;
 		}
-		// This row index is not checked against the list length, so an occupation with no row
-		// throws here.
-		count = item.ShowNormalRewardList[occ].Count;
+		// An occupation with no row shows no class rewards.
+		count = occ < item.ShowNormalRewardList.Count ? item.ShowNormalRewardList[occ].Count : 0;
 		for (int i = 0; i<count; ++i) {
 			if (temp < size) {
 				loaditem(temp,item.ShowNormalRewardList[occ][i]);

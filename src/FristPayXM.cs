@@ -70,7 +70,8 @@ public class FristPayXM : UIWindow {
 		InitCompent();
 		btn_show.text = UnitySingleton<DataManager>.Instance.GetString(710671);
 		uitoggle.value = true;
-		// loaditem renames slots to "Goods<id>", so the original names are restored on every show.
+		// loaditem renames slots to "Goods<id>", so the original names are restored on every show
+		// and every load.
 		rename();
 	}
 	void rename() {
@@ -111,6 +112,7 @@ public class FristPayXM : UIWindow {
 
 	public void LoadDate(int index,int day) {
 		int occ = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation;
+		rename();
 		for (int i=0;i<5;++i) {
 
 			goodlist[i].FindChild("good").GetComponent<UISprite>().spriteName = "ZB_empty";

@@ -4,7 +4,7 @@ using System;
 
 /// <summary>
 /// Window for the levelling fund. Tiers are keyed by qDiamond 1 to 3 and map onto Btn1 to Btn3.
-/// itemlist holds one entry per reward level of the tier on show and is rebuilt on every ShowMain.
+/// itemlist holds one entry per reward row of the tier on show and is rebuilt on every ShowMain.
 /// </summary>
 public class GrowUpFundXM : UIWindow
 {
@@ -146,7 +146,7 @@ public class GrowUpFundXM : UIWindow
     //显示成长基金界面
     void ShowMain(int index, int cur)
     {
-        // itemlist is cleared first because itemlist.Add below throws on a duplicate level.
+        // itemlist is cleared first because itemlist.Add below throws on a duplicate row.
         itemlist.Clear();
         // Resets every tier label to uncoloured. The caller then colours the chosen tier.
         Changecheckbutton(0);
@@ -186,7 +186,8 @@ public class GrowUpFundXM : UIWindow
                     pos = (pos + 1) * 9;
                     buyIcon.localPosition = new Vector3(pos, 0, 0);
                 }
-                num = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].ShowNormalRewardByLvList.Count;
+                foreach (List<RewardData> rewards in UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].ShowNormalRewardByLvList.Values)
+                    num += rewards.Count;
                 showstate = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].ShowNormalRewardByLvListCanGet;
                 showrewardlist = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].ShowNormalRewardByLvList;
                 break;
@@ -194,11 +195,11 @@ public class GrowUpFundXM : UIWindow
         }
         if (showrewardlist.Count == 0)
             return;
-        // Rows are created only once, sized to the first tier shown. If a later tier has more
-        // rewards, the extra rewards are skipped by the count < num check.
-        if (grid.transform.childCount == 0)
+        // Rows are added until there is one per reward of this tier; rows left over from a tier
+        // with more rewards are hidden after the list is filled.
+        if (grid.transform.childCount < num)
         {
-            for (int i = 0; i < num; i++)
+            for (int i = grid.transform.childCount; i < num; i++)
             {
                 GameObject go = GameObject.Instantiate(item.gameObject) as GameObject;
                 go.transform.parent = grid.transform;
@@ -298,14 +299,15 @@ public class GrowUpFundXM : UIWindow
                                 }
                             }
                         }
-                        // itemlist is keyed by level, so a level with several rewards throws here
-                        // on its second reward.
-                        itemlist.Add(temp.level, temp);
+                        // itemlist is keyed by row, so a level with several rewards has one entry each.
+                        itemlist.Add(count, temp);
                     }
                     count++;
                 }
             }
         }
+        for (int i = count; i < num; i++)
+            grid.transform.GetChild(i).gameObject.SetActive(false);
         grid.repositionNow = true;
     }
 

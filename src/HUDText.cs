@@ -28,6 +28,7 @@ public class HUDText : MonoBehaviour
         public float offsetX;
         public float offsetXRandom;
         public float offsetYRandom;
+        public int fontSize;
 
 		/// <summary>
 		/// Curves for offset, drift and fade run from here. Sorting on this decides the stacking
@@ -85,7 +86,8 @@ public class HUDText : MonoBehaviour
 	{
 		Entry ent;
 
-		// Reused entries are reactivated and reset here. Add overwrites stay, val and the rest.
+		// Reused entries are reactivated and reset here, font size included. Add overwrites stay,
+		// val and the rest.
 		if (mUnused.Count > 0)
 		{
 			ent = mUnused[mUnused.Count - 1];
@@ -94,6 +96,7 @@ public class HUDText : MonoBehaviour
             ent.label.depth = labDeep;
             NGUITools.SetActive(ent.label.gameObject, true);
             ent.offset = 0;
+            ent.label.fontSize = ent.fontSize;
 			mList.Add(ent);
             ent.label.depth = labDeep;
 			return ent;
@@ -105,6 +108,7 @@ public class HUDText : MonoBehaviour
 		
 		
         ent.label.name = counter+"";
+        ent.fontSize = ent.label.fontSize;
 
         ent.label.effectStyle = effect;
 		ent.label.bitmapFont = font;
@@ -168,12 +172,13 @@ public class HUDText : MonoBehaviour
             while (i > 0)
             {
                 ee = mList[--i];
-                // Only entries created within the last second take part in merging. The window
-                // counts from the entry's creation, so merges do not extend it.
+                // Only entries created within the last second, holding a number of the same sign,
+                // take part in merging; the rest keep their type and place. The window counts from
+                // the entry's creation, so merges do not extend it.
                 if (ee.time + 1 < time)
                 {
                 }
-                else
+                else if (ee.val * num > 0)
                 {
                     ee.showType = showPos;
                     ee.label.transform.localPosition = Vector3.zero;
@@ -341,5 +346,7 @@ public class HUDText : MonoBehaviour
 	public void ClearAll()
 	{
 		OnDisable();
+		while (mList.Count > 0)
+			Delete(mList[mList.Count - 1]);
 	}
 }

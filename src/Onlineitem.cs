@@ -74,9 +74,9 @@ public class Onlineitem : UIController
         btn_gotObj.SetActive(dayvalue == 2);
         descObj.SetActive(dayvalue == 0);
 
-        // Checks the whole hierarchy, not just descObj's own flag, so the text is skipped when the
-        // row itself is inactive. Update rewrites the countdown once the row runs.
-        if (descObj.activeInHierarchy)
+        // Checks descObj's own flag, so the text is written even while the row itself is inactive.
+        // Update rewrites the countdown once the row runs.
+        if (descObj.activeSelf)
         {
             label_tittle.text = DataManager.Instance.GetString(onlineReward.DayTimeDesc);
             // Remaining time is DayTime minus the time already online; for example, 600 − 450
@@ -96,10 +96,11 @@ public class Onlineitem : UIController
             if (_rewardData != null)
             {
                 GoodsData _goodsData = GoodsManager.Instance.GetGoods(_rewardData.rewardModelId);
+                // One entry per slot, so a click on slot i reads entry i; unknown goods hide the slot.
+                goodsDataList.Add(_goodsData);
+                rewardsObj[i].SetActive(_goodsData != null);
                 if (_goodsData != null)
                 {
-                    goodsDataList.Add(_goodsData);
-                    rewardsObj[i].SetActive(true);
                     rewardIcons[i].spriteName = _goodsData.IconName;
                     rewardbgs[i].spriteName = GoodsManager.Instance.GetLevelIconName(_goodsData.Quality);
                     rewardlabels[i].text = _rewardData.rewardNum.ToString();
@@ -107,6 +108,7 @@ public class Onlineitem : UIController
             }
             else //隐藏空缺的物品icon
             {
+                goodsDataList.Add(null);
                 rewardsObj[i].SetActive(false);
             }
 
@@ -164,9 +166,9 @@ public class Onlineitem : UIController
             mytime += UnityEngine.Time.deltaTime;
             if (mytime >= 1)
             {
-                // Resetting to 0 instead of subtracting 1 drops the overshoot, so a frame ending
-                // at 1.03 s still counts as one second.
-                mytime = 0;
+                // Subtracting 1 keeps the overshoot, so a frame ending at 1.03 s carries 0.03 s
+                // toward the next second.
+                mytime -= 1;
                 myDayOnlineTime++;
             }
                 

@@ -182,6 +182,7 @@ public class UIDayPayAction : UIWindow
         TodayPay.gameObject.SetActive(false);
         Btn_GoPay.gameObject.SetActive(false);
         Desc.gameObject.SetActive(false);
+        zhuanshi.SetActive(false);
 
 
         switch ((eActionType)curType)
@@ -418,7 +419,7 @@ public class UIDayPayAction : UIWindow
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
                         TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(3).ToString();
-                        StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
+                        StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
 
                         break;
                     case eActionType.PayTotal:
@@ -426,7 +427,7 @@ public class UIDayPayAction : UIWindow
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
                         TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(4).ToString();
-                        StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
+                        StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
 
                         break;
                     case eActionType.NewHorseDayPay:
@@ -434,14 +435,14 @@ public class UIDayPayAction : UIWindow
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
                         TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(25).ToString();
-                        StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
+                        StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
                             break;
                     case eActionType.NewhorseAddUpPay:
                         Btn_GoPay.gameObject.SetActive(true);
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
                         TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(26).ToString();
-                        StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
+                        StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
                         break;
                 }
                 

@@ -100,9 +100,9 @@ using UnityEngine;
                 int index = 0;
                 if (int.TryParse(backup, out index))
                 {
-                    // Slots beyond the items actually received have no data; goodsDataList is null
-                    // until SetSweepReward has run once.
-                    if (index >= goodsDataList.Count)
+                    // Slots beyond the items actually received have no data, nor has any slot
+                    // before SetSweepReward has run once.
+                    if (goodsDataList == null || index >= goodsDataList.Count)
                         return;
                     UnitySingleton<UIManager>.Instance.ShowGoodsTips(goodsDataList[index], ShowType.SHOW_OTHER);
 

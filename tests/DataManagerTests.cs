@@ -131,6 +131,11 @@ public class DataManagerTests
         Assert.Equal(new long[] { 1, 3, 2 }, data.WarInfoList.Select(i => i.playerID));
         Assert.Equal((6, 1, 2), (data.WarInfoList[0].killNum, data.WarInfoList[0].deathNum, data.WarInfoList[0].tagNum));
         Assert.Equal((20, 7, 100), (data.AGroupSkillNum, data.BGroupSkillNum, data.groupAResource));
+        // Rows equal in kills and deaths tie, so a long list of them sorts.
+        for (int i = 0; i < 40; i++)
+            data.AddWarInfo(new BattleRankInfo() { playerID = 100 + i, killNum = 1, deathNum = 1 });
+        data.SortWarInfoList();
+        Assert.Equal(1, data.WarInfoList[0].playerID);
         Assert.True(data.GetWarPlayerIsA(3));
         Assert.False(data.GetWarPlayerIsA(2));
         Assert.False(data.GetWarPlayerIsA(99));

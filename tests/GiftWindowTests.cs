@@ -87,6 +87,27 @@ public class GiftWindowTests
     }
 
     [Fact]
+    public void DayGiftClearsWhatTheLastTierOrTypeShowed()
+    {
+        game.NewPlayer();
+        DayGift w = game.Open<DayGift>("DayGift");
+        w.open(27);
+        w.open(24);
+        Assert.Equal((true, true, false), (Shown(w, "BtnReward01"), Shown(w, "BtnReward02"), Shown(w, "BtnReward03")));
+        Assert.Equal("Goods_00101", Sprite(w, "Goods1101/Icon"));
+        Click(w, "BtnReward02");
+        Assert.Equal("3", Text(w, "Goods1004/NumLabel"));
+        Assert.Equal(("ZB_empty", ""), (Sprite(w, "Goods2/Icon"), Text(w, "Goods2/NumLabel")));
+        Assert.Null(w.transform.FindChild("Goods1101"));
+
+        // An occupation without its own reward list shows no goods.
+        game.NewPlayer(6);
+        w.open(27);
+        Assert.Equal("ZB_empty", Sprite(w, "Goods1/Icon"));
+        game.NewPlayer();
+    }
+
+    [Fact]
     public void FestivalTradesOnlyWithEveryItemHeld()
     {
         Player player = game.NewPlayer();
@@ -119,6 +140,38 @@ public class GiftWindowTests
         w.Show();
         Data.ChargemoneyTable[16][1701].qGetRewardTimes = 5;
         Assert.Equal("[ff0000]无限制[/n]", Text(w, "num/numLabel"));
+
+        // A slot past the needed goods shows nothing.
+        game.ClosePopups();
+        Click(w, "Items/Item_3");
+        Assert.Null(game.Popup("UIGoodsTips"));
+    }
+
+    [Fact]
+    public void FestivalShowsEntriesWithManyOrNoGoods()
+    {
+        FestivalItem entry = Data.FestivalInfos[0];
+        string demand = entry.GoodsDemand, after = entry.GoodsAfter;
+        try
+        {
+            game.NewPlayer();
+            Festival w = game.Open<Festival>("Festival");
+            entry.GoodsDemand = "3001=1,3002=1,1002=1,1003=1,1001=1";
+            w.Show();
+            Assert.Equal("Goods_00021", Sprite(w, "Items/Item_4/icon"));
+            Assert.Equal("[ff0000]0[/n]", Text(w, "Items/Item_4/Label"));
+
+            entry.GoodsDemand = string.Empty;
+            entry.GoodsAfter = string.Empty;
+            w.Show();
+            Click(w, "Items/Item_1");
+            Assert.Null(game.Popup("UIGoodsTips"));
+        }
+        finally
+        {
+            entry.GoodsDemand = demand;
+            entry.GoodsAfter = after;
+        }
     }
 
     [Fact]
@@ -141,6 +194,11 @@ public class GiftWindowTests
 
         w.GetGoods();
         Assert.Equal(1601, game.Receive<ReqGetAwardMessage>(out int id).actionId);
+
+        game.NewPlayer(6);
+        w.OpenFiveStarsGoodsPanel(16);
+        Assert.Equal("ZB_empty", Sprite(w, "Items/Item01/good"));
+        game.NewPlayer();
     }
 
     [Fact]
@@ -236,8 +294,12 @@ public class GiftWindowTests
         Click(w, "Panel/Grid/item02/Goods");
         Assert.Equal("Goods_00020", TipsIcon());
 
+        // Tier 3 has two rewards at level 0 and so one row more; back on tier 2 that row hides.
+        Click(w, "ActionBtn/Btn3");
+        Assert.Equal(("1", "Instant", "3"), (Text(w, "Panel/Grid/item01/Goods/namelabel"), Text(w, "Panel/Grid/item01/Levellabel"), Text(w, "Panel/Grid/item05/Goods/namelabel")));
         Click(w, "ActionBtn/Btn2");
         Assert.Equal("200", Text(w, "Panel/Grid/item00/Goods/namelabel"));
+        Assert.False(Shown(w, "Panel/Grid/item05"));
         Assert.StartsWith("[17e317]Get 2000 diamonds[-]", Text(w, "ActionBtn/Btn2/label"));
         game.ClosePopups();
         Click(w, "Btn_Buy");

@@ -144,6 +144,7 @@ public class PayListTests
             entry.isGetReward = 0;
         }
         Assert.Equal("120", Text(w, "TodayPay/value"));
+        Assert.Equal("Chongzhi08", w.FindChild("TopTexture/top0").GetComponent<UITexture>().mainTexture.name);
         Assert.Equal("SK__button5", Sprite(grid.GetChild(0), "Btn_GetReward/bg"));
 
         window.Close();
@@ -157,6 +158,10 @@ public class PayListTests
         Assert.True(w.FindChild("Desc").gameObject.activeSelf);
         Assert.False(w.FindChild("TodayPay").gameObject.activeSelf);
         Assert.False(w.FindChild("Btn_GoPay").gameObject.activeSelf);
+
+        window.Open(3);
+        window.UpDataAction(Entry(3, 301));
+        Assert.Equal("Chongzhi08", w.FindChild("TopTexture/top0").GetComponent<UITexture>().mainTexture.name);
     }
 
     [Fact]

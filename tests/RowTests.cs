@@ -180,6 +180,11 @@ public class RowTests
         Assert.Equal("Time left: [ff0000]00:02:29[-]", Text(row, "desc/label_reftime"));
         Assert.True(Shown(row, "desc"));
         Assert.False(Shown(row, "btn_canget"));
+
+        // Data set while the row is hidden, as for a list filled before it shows.
+        row.gameObject.SetActive(false);
+        row.SetOnlineData(new OnlineReward() { DayID = 1, DayTime = 1800, DayTimeDesc = 720321, Reward = "1002=5" }, 0);
+        Assert.Equal("Stay online for 30 minutes", Text(row, "desc/label_tittle"));
     }
 
     [Fact]

@@ -254,10 +254,19 @@ public class WindowTests : IDisposable
         h.Add("Hello", Color.white, 1f, ShowHUDType.TALK);
         Assert.Equal(("Hello", 22, 5), (Hud(h, 0).text, Hud(h, 0).fontSize, Hud(h, 0).depth));
         h.ClearAll();
+        Host.Step(0.02f);
         Assert.False(Hud(h, 0).enabled);
+        // The cleared TALK label is reused at the default size.
+        h.Add("Again", Color.white, 1f);
+        Assert.Equal(("Again", 20, 1), (Hud(h, 0).text, Hud(h, 0).fontSize, h.transform.childCount));
         h.enabled = false;
         h.Add(9, Color.green, 1f);
         Assert.Equal(1, h.transform.childCount);
+        // A recent text is no merge target for a number: it keeps its type and place.
+        h.enabled = true;
+        h.Add(-8, Color.red, 1f, ShowHUDType.TOPLEFT);
+        Host.Step(0.02f);
+        Assert.Equal(-50f, Hud(h, 0).transform.localPosition.y);
     }
 
     [Fact]

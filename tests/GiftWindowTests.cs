@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 7, J4..J8: the gift, festival, five-star, first-purchase and growth-fund windows opened
-/// from their layouts, clicked as a player would.
+/// The gift, festival, five-star, first-purchase and growth-fund windows opened from their
+/// layouts, clicked as a player would.
 /// </summary>
 [Collection("game")]
 public class GiftWindowTests

@@ -40,7 +40,7 @@ public class PayListTests
         return ids;
     }
 
-    // Issue 7: J1 PayRewardItem, J2 CelebrationOfAll, J3 UIDayPayAction, J9 PayMItem, then branches.
+    // PayRewardItem, CelebrationOfAll, UIDayPayAction and PayMItem, then their branches.
     [Fact]
     public void RewardRowShowsSharedAndOccupationGoodsAndClaimsInStateTwo()
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 6: achievement, title and login/online reward rows, each opened from its layout.
+/// Achievement, title and login/online reward rows, each opened from its layout.
 /// </summary>
 [Collection("game")]
 public class RowTests
@@ -61,7 +61,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J1_AchievementShowsTextsAndProgress()
+    public void AchievementShowsTextsAndProgress()
     {
         AchieveItem row = Achievement(1, 10, new AchInfo() { finishNum = 4 });
         Assert.Equal("Ach_01", Sprite(row, "goodIcon/icon"));
@@ -74,7 +74,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J2_AchievementClaimReachesServer()
+    public void AchievementClaimReachesServer()
     {
         AchieveItem row = Achievement(10, 3, new AchInfo() { finishNum = 14, finishTime = 1700000000 });
         Click(row, "btn_Get");
@@ -85,7 +85,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J3_TitleShowsTextsAndOneControlPerState()
+    public void TitleShowsTextsAndOneControlPerState()
     {
         TittleItem row = Title(new TitleInfo() { recvTime = 1700000000, show = true });
         Assert.Equal("Title_11", Sprite(row, "goodIcon/icon"));
@@ -100,7 +100,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J4_TitleShowAndHideReachServer()
+    public void TitleShowAndHideReachServer()
     {
         game.NewPlayer();
         foreach (bool shown in new[] { false, true })
@@ -114,7 +114,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J5_LoginRowsShowDayStateAndRewards()
+    public void LoginRowsShowDayStateAndRewards()
     {
         data.SevenRewardDays[2] = 1;
         ContinuedDayItem seven = game.Open<ContinuedDayItem>("ContinuedDayItem");
@@ -139,7 +139,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J6_LoginRowsOpenTipsAndClaim()
+    public void LoginRowsOpenTipsAndClaim()
     {
         data.SevenRewardDays[1] = 1;
         ContinuedDayItem seven = game.Open<ContinuedDayItem>("ContinuedDayItem");
@@ -166,7 +166,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J7_OnlineRowCountsDown()
+    public void OnlineRowCountsDown()
     {
         Onlineitem row = Online(600, 450);
         Assert.Equal("Goods_00020", Sprite(row, "reward/good00/icon"));
@@ -188,7 +188,7 @@ public class RowTests
     }
 
     [Fact]
-    public void J8_OnlineRowOpensTipsAndClaims()
+    public void OnlineRowOpensTipsAndClaims()
     {
         data.OnlineRewardDays[2] = 1;
         Onlineitem row = game.Open<Onlineitem>("Onlineitem");

@@ -154,7 +154,7 @@ public class CelebrationOfAll : UIWindow
             PayRewardItem item = rewardlist[0].GetComponent<PayRewardItem>();
             if (item!=null)
             {
-                item.SetDate(mobj, 23);
+                item.SetDate(mobj, (int)eActionType.CelebrationOfAll);
             }
             rewardlist.RemoveAt(0);
         }
@@ -168,7 +168,7 @@ public class CelebrationOfAll : UIWindow
             PayRewardItem item = obj.transform.GetComponent<PayRewardItem>();
             if (item != null)
             {
-                item.SetDate(mobj, 23);
+                item.SetDate(mobj, (int)eActionType.CelebrationOfAll);
             }
         }
 
@@ -208,7 +208,7 @@ public class CelebrationOfAll : UIWindow
             PayRewardItem item = Grid.transform.GetChild(i).GetComponent<PayRewardItem>();
             if (item.actionid == obj.ID)
             {
-                item.SetDate(obj, 23);
+                item.SetDate(obj, (int)eActionType.CelebrationOfAll);
             }
         }
     }

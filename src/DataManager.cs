@@ -721,7 +721,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
                 UIMount.effectobj = null;
             }
         }
-        UnitySingleton<AssetManager>.Instance.Unload(ename, (AssetType)7);
+        UnitySingleton<AssetManager>.Instance.Unload(ename, AssetType.Effect);
     }
     #endregion
     #region VIP配置

@@ -194,7 +194,7 @@ public class UIDayPayAction : UIWindow
                 TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
                 // Shown as a bare number. The "Diamonds" prefix is used only by the PayEveryday
                 // and PayTotal cases.
-                TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(25).ToString();
+                TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.NewHorseDayPay).ToString();
                 zhuanshi.SetActive(true);
                 StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
                 break;
@@ -203,7 +203,7 @@ public class UIDayPayAction : UIWindow
                 TodayPay.gameObject.SetActive(true);
                 ShowTimeLimit.gameObject.SetActive(true);
                 TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
-                TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(3).ToString();
+                TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.PayEveryday).ToString();
                 StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
                 break;
                 case eActionType.NewhorseAddUpPay://累计充值
@@ -211,7 +211,7 @@ public class UIDayPayAction : UIWindow
                 TodayPay.gameObject.SetActive(true);
                 ShowTimeLimit.gameObject.SetActive(true);
                 TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
-                TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(26).ToString();
+                TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.NewhorseAddUpPay).ToString();
                 zhuanshi.SetActive(true);
                 StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
 				break;
@@ -220,7 +220,7 @@ public class UIDayPayAction : UIWindow
 				TodayPay.gameObject.SetActive(true);
                 ShowTimeLimit.gameObject.SetActive(true);
                 TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
-                TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(4).ToString();
+                TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.PayTotal).ToString();
                 StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
 				break;
 			case eActionType.CostEveryday://每日消耗
@@ -418,7 +418,7 @@ public class UIDayPayAction : UIWindow
                         Btn_GoPay.gameObject.SetActive(true);
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
-                        TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(3).ToString();
+                        TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.PayEveryday).ToString();
                         StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
 
                         break;
@@ -426,7 +426,7 @@ public class UIDayPayAction : UIWindow
                         Btn_GoPay.gameObject.SetActive(true);
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
-                        TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(4).ToString();
+                        TodayPayValue.text = "Diamonds" + UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.PayTotal).ToString();
                         StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
 
                         break;
@@ -434,14 +434,14 @@ public class UIDayPayAction : UIWindow
                         Btn_GoPay.gameObject.SetActive(true);
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710520);
-                        TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(25).ToString();
+                        TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.NewHorseDayPay).ToString();
                         StartCoroutine(Helper.SetTexture("Chongzhi08", tp0));
                             break;
                     case eActionType.NewhorseAddUpPay:
                         Btn_GoPay.gameObject.SetActive(true);
                         TodayPay.gameObject.SetActive(true);
                         TodayPayTitle.text = UnitySingleton<DataManager>.Instance.GetString(710521);
-                        TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber(26).ToString();
+                        TodayPayValue.text = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetChargemoneyTotalNumber((int)eActionType.NewhorseAddUpPay).ToString();
                         StartCoroutine(Helper.SetTexture("Chongzhi09", tp0));
                         break;
                 }

@@ -1053,7 +1053,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
         _www = null;
     }
 
-    private void DDD()
+    private void LogGuildLvLists()
     {
         for (int i = 0; i < GuildLvList.Count; i++)
         {

@@ -213,9 +213,9 @@ public class DayGift : UIWindow
             // GetMainPlayer is read here without the null check used above.
             int occupation = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation;
 
-            // AAA counts slots across both lists. Anything past the four slots is skipped but
+            // slotIndex counts slots across both lists. Anything past the four slots is skipped but
             // still counted.
-            int AAA = 0;
+            int slotIndex = 0;
             // The shared list at index 0 and the occupation list show only when the occupation
             // has its own entry.
             if(occupation< item.ShowNormalRewardList.Count)
@@ -224,24 +224,24 @@ public class DayGift : UIWindow
             }
             for (int j=0;j< showitemcount;j++)
             {
-                if (AAA < itemlistcount)
+                if (slotIndex < itemlistcount)
                 {
-                    loaditem(AAA, item.ShowNormalRewardList[0][j]);
-                    indexlist[AAA] = item.ShowNormalRewardList[0][j].rewardModelId;
+                    loaditem(slotIndex, item.ShowNormalRewardList[0][j]);
+                    indexlist[slotIndex] = item.ShowNormalRewardList[0][j].rewardModelId;
                 }
-                AAA++;
+                slotIndex++;
 
             }
             showitemcount = occupation < item.ShowNormalRewardList.Count ? item.ShowNormalRewardList[occupation ].Count : 0;
             for (int j = 0; j < showitemcount ; j++)
             {
-                if (AAA < itemlistcount)
+                if (slotIndex < itemlistcount)
                 {
-                    loaditem(AAA, item.ShowNormalRewardList[occupation][j]);
-                    Helper.LogError("order:"+AAA);
-                    indexlist[AAA] = item.ShowNormalRewardList[occupation][j].rewardModelId;
+                    loaditem(slotIndex, item.ShowNormalRewardList[occupation][j]);
+                    Helper.LogError("order:"+slotIndex);
+                    indexlist[slotIndex] = item.ShowNormalRewardList[occupation][j].rewardModelId;
                 }
-                AAA++;
+                slotIndex++;
             }
 
         }

@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 /// Time-limited reward window: shows up to four reward slots and claims the set by action id.
 /// </summary>
 public class FiveStartsGoodCompent : UIWindow {
-	bool binte = false;
+	bool bInit = false;
 	UILabel TipOfGoodComment;
 	UILabel Labeloflimittime;
 	UILabel[] goodsCount;
@@ -21,10 +21,10 @@ public class FiveStartsGoodCompent : UIWindow {
 	private int[] indexlist = new int[4]; 
 	private UITexture Fivestars;
 
-    void Incomte() {
-        if (binte == false)
+    void InitComponent() {
+        if (bInit == false)
         {
-            binte = true;
+            bInit = true;
             TipOfGoodComment = transform.FindChild("TipOfGoodComment").GetComponent<UILabel>();
             Labeloflimittime = transform.FindChild("Labeloflimittime").GetComponent<UILabel>();
             goodsCount = new UILabel[4];
@@ -86,7 +86,7 @@ public class FiveStartsGoodCompent : UIWindow {
 
     public override void Show()
     {
-        Incomte();
+        InitComponent();
         base.Show();
     }
 
@@ -135,7 +135,7 @@ public class FiveStartsGoodCompent : UIWindow {
 		int size = goods.Length;
 		int count=0;
 		int occ = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation;
-		int temp = 0;
+		int slotIndex = 0;
 		// Row 0 holds the rewards shared by every class and row occ holds the class rewards. The
 		// shared row fills slots first, but only when occ indexes a row, and the class row
 		// follows.
@@ -144,24 +144,24 @@ public class FiveStartsGoodCompent : UIWindow {
 			 count = item.ShowNormalRewardList[0].Count;
 		}
 		for (int i = 0;i<count;++i) {
-			// temp keeps counting past the slot count, so extra rewards are skipped rather than
+			// slotIndex keeps counting past the slot count, so extra rewards are skipped rather than
 			// overwriting slots.
-			if (temp < size)
+			if (slotIndex < size)
 			{
-				loaditem(temp, item.ShowNormalRewardList[0][i]);
-				indexlist[temp] = item.ShowNormalRewardList[0][i].rewardModelId;
+				loaditem(slotIndex, item.ShowNormalRewardList[0][i]);
+				indexlist[slotIndex] = item.ShowNormalRewardList[0][i].rewardModelId;
 			}
-			temp++;
+			slotIndex++;
 		}
 		// An occupation with no row shows no class rewards.
 		count = occ < item.ShowNormalRewardList.Count ? item.ShowNormalRewardList[occ].Count : 0;
 		for (int i = 0; i<count; ++i) {
-			if (temp < size) {
-				loaditem(temp,item.ShowNormalRewardList[occ][i]);
-				Helper.LogError("order:" + temp);
-				indexlist[temp] = item.ShowNormalRewardList[occ][i].rewardModelId;
+			if (slotIndex < size) {
+				loaditem(slotIndex,item.ShowNormalRewardList[occ][i]);
+				Helper.LogError("order:" + slotIndex);
+				indexlist[slotIndex] = item.ShowNormalRewardList[occ][i].rewardModelId;
 			}
-			temp++;
+			slotIndex++;
 		}
 
 	}

@@ -103,7 +103,7 @@ public class FullStrengthenUP : MonoBehaviour {
 
         Vector3 vec = Vector3.zero;
         int coutn = senlist.Count;
-        float yyy =0;
+        float height =0;
         for (int i = 0; i < coutn;i++)
         {
             BoxCollider bc = senlist[i].transform.GetComponent<BoxCollider>();
@@ -117,8 +117,8 @@ public class FullStrengthenUP : MonoBehaviour {
                     NGUITools.AddWidgetCollider(senlist[i].gameObject);
                     bc = senlist[i].GetComponent<BoxCollider>();
                 }
-                yyy = bc.size.y;
-                vec = new Vector3(0f,  -yyy, 0);
+                height = bc.size.y;
+                vec = new Vector3(0f,  -height, 0);
             }
             else
             {
@@ -127,9 +127,9 @@ public class FullStrengthenUP : MonoBehaviour {
                     NGUITools.AddWidgetCollider(senlist[i].gameObject);
                     bc = senlist[i].GetComponent<BoxCollider>();
                 }
-                yyy = bc.size.y;
+                height = bc.size.y;
                 senlist[i].transform.localPosition = vec;
-                vec = new Vector3(vec.x, vec.y - yyy, vec.z);
+                vec = new Vector3(vec.x, vec.y - height, vec.z);
        
             }
         }

@@ -29,8 +29,8 @@ public class GrowUpFundXM : UIWindow
     private UILabel[] paystonelabel = new UILabel[3];
     private UILabel[] getstonelabel = new UILabel[3];
 
-    private string[] getstonelabel1 = new string[3];
-    private string[] getstonelabel2 = new string[3];
+    private string[] getstoneText = new string[3];
+    private string[] payStateText = new string[3];
 
     // Use this for initialization
     void Start()
@@ -119,8 +119,8 @@ public class GrowUpFundXM : UIWindow
 
                 // The two halves are kept apart so Changecheckbutton can rebuild the label with
                 // one tier coloured.
-                getstonelabel1[num - 1] = string.Format(UnitySingleton<DataManager>.Instance.GetString(710676), UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].stone.ToString());
-                getstonelabel2[num - 1] = str;
+                getstoneText[num - 1] = string.Format(UnitySingleton<DataManager>.Instance.GetString(710676), UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].stone.ToString());
+                payStateText[num - 1] = str;
 
                 paystone[num - 1].transform.localPosition = new Vector3(95,0,0);
                 getstone[num - 1].transform.localPosition = new Vector3(75,0,0);
@@ -491,12 +491,12 @@ public class GrowUpFundXM : UIWindow
     {
         for (int i = 0; i < 3; i++)
         {
-            getstonelabel[i].text = getstonelabel1[i] + "    " + getstonelabel2[i];
+            getstonelabel[i].text = getstoneText[i] + "    " + payStateText[i];
         }
         // "[17e317]...[-]" is NGUI colour markup used to highlight the chosen tier.
         if (cur < 3)
         {
-            getstonelabel[cur].text = "[17e317]" + getstonelabel1[cur] + "[-]    " + getstonelabel2[cur];
+            getstonelabel[cur].text = "[17e317]" + getstoneText[cur] + "[-]    " + payStateText[cur];
         }
     }
 

@@ -24,7 +24,7 @@ public class UIFashion : UIWindow
     bool bInit = false;
     UILabel label_Activation;
     UISprite UI_Activation;
-    UILabel Label_0, Label_0_;
+    UILabel ShuXingLeiLabel, ShuXingZhiLabel;
     GameObject PlayerPos;
 
     UISprite Btn_Icon;
@@ -49,8 +49,8 @@ public class UIFashion : UIWindow
         LeftPanel = transform.FindChild("LeftPanel").gameObject;
         RightPanel = transform.FindChild("RightPanel").gameObject;
 
-        Label_0 = RightPanel.transform.FindChild("Lable0/_Label").GetComponent<UILabel>();
-        Label_0_ = RightPanel.transform.FindChild("Lable0/Label").GetComponent<UILabel>();
+        ShuXingLeiLabel = RightPanel.transform.FindChild("Lable0/_Label").GetComponent<UILabel>();
+        ShuXingZhiLabel = RightPanel.transform.FindChild("Lable0/Label").GetComponent<UILabel>();
         FashionTexture = RightPanel.transform.FindChild("bg").GetComponent<UITexture>();
 
         SuitGrid = LeftPanel.transform.FindChild("SuitPanel/Grid").GetComponent<UIGrid>();
@@ -261,9 +261,9 @@ public class UIFashion : UIWindow
         // WardrobeDatas.
         if (wardrobeDataList[currentItem].wa_id == collectID[currentItem])
         {
-            int MaxFashionNum1 = wardrobeDataList[currentItem].GetAllFashionIdNum(collectID[currentItem]);
+            int fashionNum = wardrobeDataList[currentItem].GetAllFashionIdNum(collectID[currentItem]);
             int fashionid;
-            for (int i = 0; i < MaxFashionNum1; i++)
+            for (int i = 0; i < fashionNum; i++)
             {
                 fashionid = wardrobeDataList[currentItem].GetFashionIdData(collectID[currentItem], i);
                 if (fashionid == fashionID[currentItem][i])
@@ -334,14 +334,14 @@ public class UIFashion : UIWindow
     {
         // Bonus types and values go into two parallel labels, one per line, so line n of each
         // belongs together.
-        Label_0.text = string.Empty;
-        Label_0_.text = string.Empty;
+        ShuXingLeiLabel.text = string.Empty;
+        ShuXingZhiLabel.text = string.Empty;
         int AllAddNum = wardrobeDataList[currentItem].GetAllFashionShuXingNum(collectID);
         int AddLei;
         for (int i = 0; i < AllAddNum; i++)
         {
             AddLei = wardrobeDataList[currentItem].GetFashionShuXingLeiData(collectID, i);
-            Label_0.text += MySingleton<Helper>.Instance.GetAddionString(AddLei) + "\n";
+            ShuXingLeiLabel.text += MySingleton<Helper>.Instance.GetAddionString(AddLei) + "\n";
         }
 
         int AllAddNumz = wardrobeDataList[currentItem].GetAllFashionShuXingZhiNum(collectID);
@@ -349,7 +349,7 @@ public class UIFashion : UIWindow
         for (int i = 0; i < AllAddNumz; i++)
         {
             AddLeiz = wardrobeDataList[currentItem].GetFashionShuXingZhiData(collectID, i);
-            Label_0_.text += "+" + AddLeiz.ToString() + "\n";
+            ShuXingZhiLabel.text += "+" + AddLeiz.ToString() + "\n";
         }
     }
 }

@@ -179,7 +179,7 @@ public class CelebrationOfAll : UIWindow
     /// <summary>
     /// Pushes each reward count to every row whose actionid matches the reward's model id.
     /// </summary>
-    public void UpDataAction(List<RewardData> obj)
+    public void UpdateAction(List<RewardData> obj)
     {
         Init();
         int childcount = Grid.transform.childCount;
@@ -199,7 +199,7 @@ public class CelebrationOfAll : UIWindow
     /// <summary>
     /// Redraws only the rows whose actionid equals the entry's ID.
     /// </summary>
-    public void UpDataActionBtn(Chargemoney obj)
+    public void UpdateActionBtn(Chargemoney obj)
     {
         Init();
         int childcount = Grid.transform.childCount;

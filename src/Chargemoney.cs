@@ -179,7 +179,7 @@ public class Chargemoney
     /// Selects reward tier (1-based) into ShowNormalRewardList; a tier that does not exist gives
     /// empty lists.
     /// </summary>
-    public void SetShowSetShowNormalRewardListIndex(int tier)
+    public void SetShowNormalRewardListIndex(int tier)
     {
         Parse(false);
         showNormalRewardList = tier >= 1 && tier <= rewardTiers.Count ? rewardTiers[tier - 1] : NewOccLists();

@@ -22,7 +22,7 @@ public class ContinuedDayItem : UIController
     private List<GoodsData> goodsDataList;
 
     //个人静态数据
-    public WelfareSevenReward loingMyReward;
+    public WelfareSevenReward loginMyReward;
     public int dayType;
 
     private bool bInit = false;
@@ -59,7 +59,7 @@ public class ContinuedDayItem : UIController
         Init();
         goodsDataList.Clear();
         dayType = itemType;
-        loingMyReward = Reward;
+        loginMyReward = Reward;
         int dayValue = DataManager.Instance.GetSevenRewardDayValue(Reward.DayID);
         // Only days 1–3 get their own suffix; every later day uses "th".
         if (Reward.DayID == 1)
@@ -77,7 +77,7 @@ public class ContinuedDayItem : UIController
         btn_NotGetObj.SetActive(dayValue == 2);
         btn_canotObj.SetActive(dayValue == 0);
 
-        int allRewardNum = Reward.GerAllRewardNum();
+        int allRewardNum = Reward.GetAllRewardNum();
         for (int i = 0; i < rewardNum; i++)
         {
             // The row is reused for other days, so slots beyond this day's reward count must be
@@ -89,7 +89,7 @@ public class ContinuedDayItem : UIController
             }
             // goodsDataList gets one entry per slot, in slot order, so a click on slot i reads entry
             // i; a slot whose goods do not resolve is hidden.
-            RewardData _rewardData = Reward.GetReardData(i);
+            RewardData _rewardData = Reward.GetRewardData(i);
             if (_rewardData != null)
             {
                 GoodsData _goodsData = GoodsManager.Instance.GetGoods(_rewardData.rewardModelId);
@@ -144,7 +144,7 @@ public class ContinuedDayItem : UIController
                 case "btn_Get":
                     // Sends the row's dayType with the day id, so the same request serves each
                     // reward list.
-                    NetManager.Instance.SendReqGetWelfareMessage(dayType, loingMyReward.DayID);  //领取奖励发送消息
+                    NetManager.Instance.SendReqGetWelfareMessage(dayType, loginMyReward.DayID);  //领取奖励发送消息
                     break;
             }
         }

@@ -73,7 +73,7 @@ public class ContinuedThirtyDayItem : UIController
         btn_NotGetObj.SetActive(dayValue == 2);
         btn_canotObj.SetActive(dayValue == 0);
 
-        int allRewardNum = Reward.GerAllRewardNum();
+        int allRewardNum = Reward.GetAllRewardNum();
         for (int i = 0; i < rewardNum; i++)
         {
             // Hides slots left over from a previous use of the row that had more rewards.
@@ -83,7 +83,7 @@ public class ContinuedThirtyDayItem : UIController
                 continue;
             }
             // goodsDataList gets one entry per slot, in slot order; unresolved goods hide the slot.
-            RewardData _rewardData = Reward.GetReardData(i);
+            RewardData _rewardData = Reward.GetRewardData(i);
             if (_rewardData != null)
             {
                 GoodsData _goodsData = GoodsManager.Instance.GetGoods(_rewardData.rewardModelId);

@@ -746,7 +746,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     /// Returns the value of the first privilege matching both VIP level and type. Returns 0 when
     /// either is absent, so a missing privilege reads the same as a zero value.
     /// </summary>
-    public float GetVipRivilege(int viplevel, int type)
+    public float GetVipPrivilege(int viplevel, int type)
     {
         for (int i = 0; i < VipConfigerInfo.VipList.Count; i++)
         {
@@ -838,7 +838,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     /// <summary>
     /// Orders players by more kills first. On equal kills, fewer deaths come first.
     /// </summary>
-    private int ComperWarInfo(com.game.proto.BattleRankInfo infoA, com.game.proto.BattleRankInfo infoB)
+    private int CompareWarInfo(com.game.proto.BattleRankInfo infoA, com.game.proto.BattleRankInfo infoB)
     {
         if (infoA.killNum > infoB.killNum)
         {
@@ -861,7 +861,7 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     }
     public void SortWarInfoList()
     {
-        WarInfoList.Sort(ComperWarInfo);
+        WarInfoList.Sort(CompareWarInfo);
     }
     #endregion
     #region 增加副本信息

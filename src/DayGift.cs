@@ -21,7 +21,7 @@ public class DayGift : UIWindow
     private  UITexture uiTexture;
     private UITexture m_uiDayGiftTexture;
     private UISprite BtnReward01, BtnReward02, BtnReward03;
-    private int rewardCout;
+    private int rewardCount;
     private int currType;
     public DayGift()
     {
@@ -106,7 +106,7 @@ public class DayGift : UIWindow
 
     /// <summary>
     /// Index is 1-based into ChargemoneyTable, and id picks the reward tier. When the table holds
-    /// several entries, the last one iterated sets item, actionid and rewardCout. An empty table
+    /// several entries, the last one iterated sets item, actionid and rewardCount. An empty table
     /// leaves item.ID at 0, so nothing below it is drawn.
     /// </summary>
     void SetLoadItem(int index,int id)
@@ -124,18 +124,18 @@ public class DayGift : UIWindow
         Chargemoney item = new Chargemoney();
         foreach (int key in UnitySingleton<DataManager>.Instance.ChargemoneyTable[index-1].Keys)
         {
-            UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].SetShowSetShowNormalRewardListIndex(id);
+            UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].SetShowNormalRewardListIndex(id);
             item = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key];
             showtimelimitlabel(UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key]);
             actionid = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].ID;
-            rewardCout = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].GetRewardListCount();
+            rewardCount = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].GetRewardListCount();
         }
         // Hides the tier buttons, then turns on as many as there are reward tiers. A count above 3
         // shows none.
         BtnReward01.gameObject.transform.parent.gameObject.SetActive(false);
         BtnReward02.gameObject.transform.parent.gameObject.SetActive(false);
         BtnReward03.gameObject.transform.parent.gameObject.SetActive(false);
-        switch (rewardCout)
+        switch (rewardCount)
         {
             case 1:
                 BtnReward01.gameObject.transform.parent.gameObject.SetActive(true);

@@ -18,7 +18,7 @@ public class Festival : UIWindow {
 	private UITexture m_CzTexture;
 	private UISprite[] m_Icons;
 	private UILabel[] m_Nums;
-	private UISprite m_Reaward;
+	private UISprite m_Reward;
 
 	private UILabel m_PeriodLabel;
 	private UILabel m_NumLabel;
@@ -88,7 +88,7 @@ public class Festival : UIWindow {
 				m_Icons[i] = transform.FindChild(string.Format(@"Items/Item_{0}/icon", i + 1)).GetComponent<UISprite>();
 				m_Nums[i] = transform.FindChild(string.Format(@"Items/Item_{0}/Label", i + 1)).GetComponent<UILabel>();
 			}
-			m_Reaward = transform.FindChild("Reward/Icon").GetComponent<UISprite>();
+			m_Reward = transform.FindChild("Reward/Icon").GetComponent<UISprite>();
 
 			m_PeriodLabel = transform.FindChild("period/periodLabel").GetComponent<UILabel>();
 			m_NumLabel = transform.FindChild("num/numLabel").GetComponent<UILabel>();
@@ -120,12 +120,12 @@ public class Festival : UIWindow {
 			foreach(int key in rewardGoods.Keys) {
 				if(key.Equals(0)) {
 					m_rewardData = UnitySingleton<GoodsManager>.Instance.GetGoods(rewardGoods[key]);
-					m_Reaward.spriteName = m_rewardData.IconName;
+					m_Reward.spriteName = m_rewardData.IconName;
 					break;
 				}
 				if(UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation.Equals(key)) {
 					m_rewardData = UnitySingleton<GoodsManager>.Instance.GetGoods(rewardGoods[key]);
-					m_Reaward.spriteName = m_rewardData.IconName;
+					m_Reward.spriteName = m_rewardData.IconName;
 					break;
 				}
 			}
@@ -145,7 +145,7 @@ public class Festival : UIWindow {
 		}
 	}
 	//检测道具数量;
-	private bool CheakGoodNum() {
+	private bool CheckGoodNum() {
 		// The trade is allowed only when the player holds at least one of every required item.
 		for(int i = 0; i < m_NeedGoodsID.Length; ++i) {
 			int count = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().GetGoodsNum(m_NeedGoodsID[i]);
@@ -199,7 +199,7 @@ public class Festival : UIWindow {
 		switch (name)
 		{
 			case "ConvertBtn":
-				if(CheakGoodNum()) {
+				if(CheckGoodNum()) {
 					ReqFestivalMessage req = new ReqFestivalMessage();
 					req.q_id = m_id;
 					UnitySingleton<NetManager>.Instance.GetGameNet().

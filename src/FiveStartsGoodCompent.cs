@@ -13,7 +13,7 @@ public class FiveStartsGoodCompent : UIWindow {
 	UILabel Labeloflimittime;
 	UILabel[] goodsCount;
 	UISprite[] goods;
-	UISprite[] quanlityofgoods;
+	UISprite[] qualityofgoods;
 	private int actionid;
 	/// <summary>
 	/// Holds the reward ids placed in each of the four slots; cleared each time the panel opens.
@@ -37,11 +37,11 @@ public class FiveStartsGoodCompent : UIWindow {
             goods[1] = transform.FindChild("Items/Item02/good").GetComponent<UISprite>();
             goods[2] = transform.FindChild("Items/Item03/good").GetComponent<UISprite>();
             goods[3] = transform.FindChild("Items/Item04/good").GetComponent<UISprite>();
-            quanlityofgoods = new UISprite[4];
-            quanlityofgoods[0] = transform.FindChild("Items/Item01/bg_lv").GetComponent<UISprite>();
-            quanlityofgoods[1] = transform.FindChild("Items/Item02/bg_lv").GetComponent<UISprite>();
-            quanlityofgoods[2] = transform.FindChild("Items/Item03/bg_lv").GetComponent<UISprite>();
-            quanlityofgoods[3] = transform.FindChild("Items/Item04/bg_lv").GetComponent<UISprite>();
+            qualityofgoods = new UISprite[4];
+            qualityofgoods[0] = transform.FindChild("Items/Item01/bg_lv").GetComponent<UISprite>();
+            qualityofgoods[1] = transform.FindChild("Items/Item02/bg_lv").GetComponent<UISprite>();
+            qualityofgoods[2] = transform.FindChild("Items/Item03/bg_lv").GetComponent<UISprite>();
+            qualityofgoods[3] = transform.FindChild("Items/Item04/bg_lv").GetComponent<UISprite>();
 
             Fivestars = transform.FindChild("planebg/Fivestars").GetComponent<UITexture>();
 
@@ -52,7 +52,7 @@ public class FiveStartsGoodCompent : UIWindow {
 		for (int i=0;i<goodsCount.Length;++i) {
 			goodsCount[i].text = string.Empty;
 			goods[i].spriteName = "ZB_empty";
-			quanlityofgoods[i].spriteName = "Goods_white";
+			qualityofgoods[i].spriteName = "Goods_white";
 			goods[i].transform.parent.name = "Item0" + (i + 1);
 		}
 	}
@@ -181,7 +181,7 @@ public class FiveStartsGoodCompent : UIWindow {
 			if (obj != null)
 			{
 				goods[order].spriteName = obj.IconName;
-				quanlityofgoods[order].spriteName = UnitySingleton<GoodsManager>.Instance.GetLevelIconName(obj.Quality);
+				qualityofgoods[order].spriteName = UnitySingleton<GoodsManager>.Instance.GetLevelIconName(obj.Quality);
 				goodsCount[order].text = rgood.rewardNum.ToString();
 				// Renaming the slot is what makes the click handler recognise it as a goods tip.
 				goods[order].transform.parent.name ="Goods"+ rgood.rewardModelId.ToString();

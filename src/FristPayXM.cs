@@ -335,7 +335,7 @@ public class FristPayXM : UIWindow {
 	/// A server update redraws the window only when it matches what is on screen: the same day for
 	/// type 20, or the repurchase view for other types.
 	/// </summary>
-	public void UpdteXM(Chargemoney item) {
+	public void UpdateXM(Chargemoney item) {
 		if (item.type== 20)
 		{
 			if (item.qGetRewardTimes == curday)

@@ -322,7 +322,7 @@ public class GrowUpFundXM : UIWindow
         CheckPay(index);
     }
     //更新领取
-    public void UpDataRewardList(Chargemoney item)
+    public void UpdateRewardList(Chargemoney item)
     {
         if (curindex != item.qDiamond)
             return;

@@ -10,9 +10,9 @@ using UnityEngine;
 public class Helper : MySingleton<Helper>
 {
     /// <summary>
-    /// String id of attribute type 0; attribute type n is named by string AddionStringBase + n.
+    /// String id of attribute type 0; attribute type n is named by string AdditionStringBase + n.
     /// </summary>
-    private const int AddionStringBase = 730100;
+    private const int AdditionStringBase = 730100;
 
     public static void LogError(string msg)
     {
@@ -102,8 +102,8 @@ public class Helper : MySingleton<Helper>
     /// <summary>
     /// The name of an attribute type, from the string table.
     /// </summary>
-    public string GetAddionString(int attrType)
+    public string GetAdditionString(int attrType)
     {
-        return UnitySingleton<DataManager>.Instance.GetString(AddionStringBase + attrType);
+        return UnitySingleton<DataManager>.Instance.GetString(AdditionStringBase + attrType);
     }
 }

@@ -84,7 +84,7 @@ public class Onlineitem : UIController
             label_reftime.text = DataManager.Instance.GetString(720184) + " [ff0000]" + Helper.Instance.SetLastTimeShow((long)(onlineReward.DayTime - dayOnlineTime), 2) + "[-]";
         }
             
-        int rewardNum = onlineReward.GerAllRewardNum();
+        int rewardNum = onlineReward.GetAllRewardNum();
         for (int i = 0; i < REWARDNUM; i++)
         {
             if (i >= rewardNum)  //奖励复用不到位，先隐藏多余的奖励
@@ -92,7 +92,7 @@ public class Onlineitem : UIController
                 rewardsObj[i].SetActive(false);
                 continue;
             }
-            RewardData _rewardData = onlineReward.GetReardData(i);
+            RewardData _rewardData = onlineReward.GetRewardData(i);
             if (_rewardData != null)
             {
                 GoodsData _goodsData = GoodsManager.Instance.GetGoods(_rewardData.rewardModelId);

@@ -52,7 +52,7 @@ public class UIDayPayAction : UIWindow
 
 
     /// <summary>
-    /// Runs once per window instance. Open and UpDataAction both call it, so either can come first.
+    /// Runs once per window instance. Open and UpdateAction both call it, so either can come first.
     /// </summary>
     void Init()
     {
@@ -398,7 +398,7 @@ public class UIDayPayAction : UIWindow
     /// Refreshes only the grid row whose actionid equals mobj.ID and leaves every other row as it
     /// is. Every child of the grid is expected to carry a PayRewardItem.
     /// </summary>
-    public void UpDataAction(Chargemoney mobj)
+    public void UpdateAction(Chargemoney mobj)
     {
         Init();
 

@@ -341,7 +341,7 @@ public class UIFashion : UIWindow
         for (int i = 0; i < AllAddNum; i++)
         {
             AddLei = wardrobeDataList[currentItem].GetFashionShuXingLeiData(collectID, i);
-            ShuXingLeiLabel.text += MySingleton<Helper>.Instance.GetAddionString(AddLei) + "\n";
+            ShuXingLeiLabel.text += MySingleton<Helper>.Instance.GetAdditionString(AddLei) + "\n";
         }
 
         int AllAddNumz = wardrobeDataList[currentItem].GetAllFashionShuXingZhiNum(collectID);

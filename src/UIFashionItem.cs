@@ -10,7 +10,7 @@ public class UIFashionItem : UIWindow {
     GoodsData goodsdata;
     WardrobeData myWardrobeData;
     bool bInit = false;
-    GameObject bnt_Try;
+    GameObject btn_Try;
     void InitCompent()
     {
         // Cleared on every call, so a reused row never keeps the data of a previous piece.
@@ -20,7 +20,7 @@ public class UIFashionItem : UIWindow {
             return;
         }
         bInit = true;
-        bnt_Try = transform.FindChild("Btn_Try").gameObject;
+        btn_Try = transform.FindChild("Btn_Try").gameObject;
     }
 
    

@@ -27,7 +27,7 @@ using UnityEngine;
         private List<GoodsData> goodsDataList;
         private List<int> goodsNums;
         TweenPosition panelShowPosition;
-        private TweenPosition[] effectPositons;
+        private TweenPosition[] effectPositions;
 
         int MyChooseZoneModelID; //当前选择的副本id
         bool bInit = false;
@@ -49,7 +49,7 @@ using UnityEngine;
                 rewards = new UISprite[rewardMaxNum];
                 rewardbgs = new UISprite[rewardMaxNum];
                 rewardNums = new UILabel[rewardMaxNum];
-                effectPositons = new TweenPosition[rewardMaxNum];
+                effectPositions = new TweenPosition[rewardMaxNum];
                 for (int i = 0; i < rewardMaxNum; i++)
                 {
                     // Child names are zero-padded to two digits: slot 3 is "reward03" and
@@ -59,14 +59,14 @@ using UnityEngine;
                         rewards[i] = this.transform.FindChild("center/reward" + i + "/reward").GetComponent<UISprite>();
                         rewardbgs[i] = this.transform.FindChild("center/reward" + i + "/bg").GetComponent<UISprite>();
                         rewardNums[i] = this.transform.FindChild("center/reward" + i + "/num").GetComponent<UILabel>();
-                        effectPositons[i] = this.transform.FindChild("effectMove/effect" + i).GetComponent<TweenPosition>();
+                        effectPositions[i] = this.transform.FindChild("effectMove/effect" + i).GetComponent<TweenPosition>();
                     }
                     else
                     {
                         rewards[i] = this.transform.FindChild("center/reward0" + i + "/reward").GetComponent<UISprite>();
                         rewardbgs[i] = this.transform.FindChild("center/reward0" + i + "/bg").GetComponent<UISprite>();
                         rewardNums[i] = this.transform.FindChild("center/reward0" + i + "/num").GetComponent<UILabel>();
-                        effectPositons[i] = this.transform.FindChild("effectMove/effect0" + i).GetComponent<TweenPosition>();
+                        effectPositions[i] = this.transform.FindChild("effectMove/effect0" + i).GetComponent<TweenPosition>();
                     }
                     rewards[i].gameObject.SetActive(false);
                     rewardNums[i].gameObject.SetActive(false);
@@ -193,9 +193,9 @@ using UnityEngine;
                     goodsNums.Add(tempGood.goodsNum);
                     // Restart the tween from its start so it replays on a repeat sweep; its finish
                     // callback fills the slot.
-                    effectPositons[normalIndex].ResetToBeginning();
-                    effectPositons[normalIndex].gameObject.SetActive(true);
-                    effectPositons[normalIndex].enabled = true;
+                    effectPositions[normalIndex].ResetToBeginning();
+                    effectPositions[normalIndex].gameObject.SetActive(true);
+                    effectPositions[normalIndex].enabled = true;
                     normalIndex++;
                 }
             }
@@ -243,7 +243,7 @@ using UnityEngine;
             int index = -1;
             if (int.TryParse(backName, out index))
             {
-                effectPositons[index].gameObject.SetActive(false);
+                effectPositions[index].gameObject.SetActive(false);
                 GoodsData tempData = goodsDataList[index];
                 rewards[index].gameObject.SetActive(true);
                 rewardNums[index].gameObject.SetActive(true);

@@ -11,7 +11,7 @@ public class WelfareReward
     private List<RewardData> rewards;
     private string parsedReward;
 
-    public int GerAllRewardNum()
+    public int GetAllRewardNum()
     {
         return Rewards().Count;
     }
@@ -19,7 +19,7 @@ public class WelfareReward
     /// <summary>
     /// The reward at index, or null.
     /// </summary>
-    public RewardData GetReardData(int index)
+    public RewardData GetRewardData(int index)
     {
         List<RewardData> list = Rewards();
         return index >= 0 && index < list.Count ? list[index] : null;

@@ -102,11 +102,11 @@ public class DataManagerTests
     [Fact]
     public void VipPrivilegesByLevelAndType()
     {
-        Assert.Equal(10f, data.GetVipRivilege(1, 1));
-        Assert.Equal(0.5f, data.GetVipRivilege(1, 2));
-        Assert.Equal(0f, data.GetVipRivilege(2, 2));
-        Assert.Equal(0f, data.GetVipRivilege(3, 1));
-        Assert.Equal(0f, data.GetVipRivilege(9, 1));
+        Assert.Equal(10f, data.GetVipPrivilege(1, 1));
+        Assert.Equal(0.5f, data.GetVipPrivilege(1, 2));
+        Assert.Equal(0f, data.GetVipPrivilege(2, 2));
+        Assert.Equal(0f, data.GetVipPrivilege(3, 1));
+        Assert.Equal(0f, data.GetVipPrivilege(9, 1));
         Assert.Equal(2, data.GetVipInfoLevel(2).RiviegeList.Count);
         Assert.Null(data.GetVipInfoLevel(9));
     }
@@ -228,9 +228,9 @@ public class DataManagerTests
 
         Chargemoney tiers = data.ChargemoneyTable[26][2701];
         Assert.Equal(3, tiers.GetRewardListCount());
-        tiers.SetShowSetShowNormalRewardListIndex(2);
+        tiers.SetShowNormalRewardListIndex(2);
         Assert.Equal("1001=200,1004=2", Rewards(tiers.ShowNormalRewardList[0]));
-        tiers.SetShowSetShowNormalRewardListIndex(1);
+        tiers.SetShowNormalRewardListIndex(1);
 
         Chargemoney fund = data.ChargemoneyTable[21][2201];
         Assert.Equal("1002=10", Rewards(fund.ShowNormalRewardByLvList[20]));

@@ -108,7 +108,7 @@ public class FrameworkTests
 
         Assert.Equal("00:02:30", helper.SetLastTimeShow(150, 2));
         Assert.Equal("00:00:00", helper.SetLastTimeShow(-5, 2));
-        Assert.Equal("Attack", helper.GetAddionString(1));
+        Assert.Equal("Attack", helper.GetAdditionString(1));
     }
 
     [Fact]

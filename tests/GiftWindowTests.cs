@@ -222,9 +222,9 @@ public class GiftWindowTests
         {
             day1.isGetReward = 2;
             repay.isGetReward = 1;
-            w.UpdteXM(repay);
+            w.UpdateXM(repay);
             Assert.Equal("Buy", Text(w, "Btn_FristPay/namelabel"));
-            w.UpdteXM(day1);
+            w.UpdateXM(day1);
             Assert.Equal("Claim", Text(w, "Btn_FristPay/namelabel"));
             Assert.True(Shown(w, "DayButton/repay"));
         }
@@ -314,7 +314,7 @@ public class GiftWindowTests
         try
         {
             tier2.isGetReward = 1;
-            w.UpDataRewardList(tier2);
+            w.UpdateRewardList(tier2);
             Assert.Equal("Claimable", Text(w, "Panel/Grid/item01/Statelabel"));
             Click(w, "Panel/Grid/item01");
             Assert.Equal(10, game.Receive<ReqGetAwardMessage>(out id).level);

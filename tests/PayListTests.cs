@@ -88,14 +88,14 @@ public class PayListTests
         Assert.Equal("Event time: 2026-12-01 00:00~2036-12-31 23:59", Text(window.transform, "TimeLimit"));
         Assert.Equal("VIP 3 players: 2/5", Text(grid.GetChild(0), "namelabel"));
 
-        window.UpDataAction(new List<RewardData> { new RewardData() { rewardModelId = 2301, rewardNum = 6 } });
+        window.UpdateAction(new List<RewardData> { new RewardData() { rewardModelId = 2301, rewardNum = 6 } });
         Assert.Equal("VIP 3 players: [00ff00]5/5[-]", Text(grid.GetChild(0), "namelabel"));
         Assert.Equal("SK__button5", Sprite(grid.GetChild(0), "Btn_GetReward/bg"));
         Chargemoney claimed = Entry(23, 2302);
         try
         {
             claimed.isGetReward = 1;
-            window.UpDataActionBtn(claimed);
+            window.UpdateActionBtn(claimed);
         }
         finally
         {
@@ -137,7 +137,7 @@ public class PayListTests
         {
             player.ChargemoneyTotal[25] = 120;
             entry.isGetReward = 2;
-            window.UpDataAction(entry);
+            window.UpdateAction(entry);
         }
         finally
         {
@@ -160,7 +160,7 @@ public class PayListTests
         Assert.False(w.FindChild("Btn_GoPay").gameObject.activeSelf);
 
         window.Open(3);
-        window.UpDataAction(Entry(3, 301));
+        window.UpdateAction(Entry(3, 301));
         Assert.Equal("Chongzhi08", w.FindChild("TopTexture/top0").GetComponent<UITexture>().mainTexture.name);
     }
 

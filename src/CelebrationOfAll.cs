@@ -48,11 +48,11 @@ public class CelebrationOfAll : UIWindow
         Init();
         Show();
         curType = index;
-        SetDateList(curType);
+        SetDataList(curType);
     }
 
     /// <summary>
-    /// Hides every row and queues it in rewardlist, so the next SetDateList fills these rows before
+    /// Hides every row and queues it in rewardlist, so the next SetDataList fills these rows before
     /// it creates new ones.
     /// </summary>
     public void Close()
@@ -72,7 +72,7 @@ public class CelebrationOfAll : UIWindow
     /// Clears the time text and flag first, so a label from an earlier event does not stay. An
     /// index outside 1..Count loads no rows, but the spring still resets the grid.
     /// </summary>
-    public void SetDateList(int index)
+    public void SetDataList(int index)
     {
         isshowtimelimit = false;
         ShowTimeLimit.text = string.Empty;
@@ -154,7 +154,7 @@ public class CelebrationOfAll : UIWindow
             PayRewardItem item = rewardlist[0].GetComponent<PayRewardItem>();
             if (item!=null)
             {
-                item.SetDate(mobj, (int)eActionType.CelebrationOfAll);
+                item.SetData(mobj, (int)eActionType.CelebrationOfAll);
             }
             rewardlist.RemoveAt(0);
         }
@@ -168,7 +168,7 @@ public class CelebrationOfAll : UIWindow
             PayRewardItem item = obj.transform.GetComponent<PayRewardItem>();
             if (item != null)
             {
-                item.SetDate(mobj, (int)eActionType.CelebrationOfAll);
+                item.SetData(mobj, (int)eActionType.CelebrationOfAll);
             }
         }
 
@@ -208,7 +208,7 @@ public class CelebrationOfAll : UIWindow
             PayRewardItem item = Grid.transform.GetChild(i).GetComponent<PayRewardItem>();
             if (item.actionid == obj.ID)
             {
-                item.SetDate(obj, (int)eActionType.CelebrationOfAll);
+                item.SetData(obj, (int)eActionType.CelebrationOfAll);
             }
         }
     }

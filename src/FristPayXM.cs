@@ -107,10 +107,10 @@ public class FristPayXM : UIWindow {
 		{
 			StartCoroutine(Helper.SetTexture("Xinshou", bggirl));
 		}
-		LoadDate(index, 1);
+		LoadData(index, 1);
 	}
 
-	public void LoadDate(int index,int day) {
+	public void LoadData(int index,int day) {
 		int occ = UnitySingleton<PlayerManager>.Instance.GetMainPlayer().byOccupation;
 		rename();
 		for (int i=0;i<5;++i) {
@@ -298,16 +298,16 @@ public class FristPayXM : UIWindow {
 				BtnGetRward();
 				break;
 			case "day1":
-				LoadDate(20, 1);
+				LoadData(20, 1);
 				break;
 			case "day2":
-				LoadDate(20, 2);
+				LoadData(20, 2);
 				break;
 			case "day3":
-				LoadDate(20, 3);
+				LoadData(20, 3);
 				break;
 			case "repay":
-				LoadDate(21, 0);
+				LoadData(21, 0);
 				break;
 			default:
 				break;
@@ -340,14 +340,14 @@ public class FristPayXM : UIWindow {
 		{
 			if (item.qGetRewardTimes == curday)
 			{
-				LoadDate(20, item.qGetRewardTimes);
+				LoadData(20, item.qGetRewardTimes);
 			}
 		}
 		else
 		{
 			if (curday == 0)
 			{
-				LoadDate(21, 0);
+				LoadData(21, 0);
 			}
 		}
 	}

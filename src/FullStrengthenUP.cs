@@ -66,8 +66,8 @@ public class FullStrengthenUP : MonoBehaviour {
                 var script = g.transform.GetComponent<StrengthenFullItem>();
                 if (script != null)
                 {
-                    script.setdate(UnitySingleton<DataManager>.Instance.FullStrengthItemList[i]);
-                    script.checkdate(level);
+                    script.setdata(UnitySingleton<DataManager>.Instance.FullStrengthItemList[i]);
+                    script.checkdata(level);
                     senlist.Add(script);
                 }
             }
@@ -86,8 +86,8 @@ public class FullStrengthenUP : MonoBehaviour {
                 // Guards against a data list shorter than the rows built earlier.
                 if (i<DataNum && senlist[i] != null)
                 {
-                    senlist[i].setdate(UnitySingleton<DataManager>.Instance.FullStrengthItemList[i]);
-                    senlist[i].checkdate(level);
+                    senlist[i].setdata(UnitySingleton<DataManager>.Instance.FullStrengthItemList[i]);
+                    senlist[i].checkdata(level);
                 }
             }
         }

@@ -56,7 +56,7 @@ public class PayMItem : UIController
     /// hid and purchasename are set before the early return, so an offer with no reward lists still
     /// keeps its purchase data while its labels stay unchanged.
     /// </summary>
-    public void LoadDate(Chargemoney item)
+    public void LoadData(Chargemoney item)
     {
         Init();
         hid = item.ID;

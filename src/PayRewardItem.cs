@@ -46,7 +46,7 @@ public class PayRewardItem : UIController
         }
     }
 
-    public void SetDate(Chargemoney mobj, int type = 0)
+    public void SetData(Chargemoney mobj, int type = 0)
     {
         Init();
         // Clearing must follow Init because ClearReward indexes rewardlist, which Init fills; it

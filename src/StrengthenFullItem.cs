@@ -19,7 +19,7 @@ public class StrengthenFullItem : MonoBehaviour
         reachedObj = transform.FindChild("reached").gameObject;
     }
 
-    public void setdate(StrengthenFullData info)
+    public void setdata(StrengthenFullData info)
     {
         Init();
         data = info;
@@ -27,7 +27,7 @@ public class StrengthenFullItem : MonoBehaviour
         descLabel.text = UnitySingleton<DataManager>.Instance.GetString(info.Describe);
     }
 
-    public void checkdate(int level)
+    public void checkdata(int level)
     {
         Init();
         bool reached = data != null && level >= data.Level;

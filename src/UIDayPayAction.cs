@@ -88,7 +88,7 @@ public class UIDayPayAction : UIWindow
     private bool isshowtimelimit = false;
 
     /// <summary>
-    /// curType is stored before SetDateList because the header switch there reads the field, not
+    /// curType is stored before SetDataList because the header switch there reads the field, not
     /// its argument.
     /// </summary>
     public void Open(int index)
@@ -99,11 +99,11 @@ public class UIDayPayAction : UIWindow
 
         curType = index;
 
-        SetDateList(curType);
+        SetDataList(curType);
     }
 
     /// <summary>
-    /// The hidden grid rows are collected into rewardlist as a reuse pool for the next SetDateList.
+    /// The hidden grid rows are collected into rewardlist as a reuse pool for the next SetDataList.
     /// Without this step, LoadData would clone new rows while the old ones stay under the grid.
     /// </summary>
     public void Close()
@@ -130,7 +130,7 @@ public class UIDayPayAction : UIWindow
     /// loads no rows, but the header below is still set. The switch reads curType, not index, so
     /// callers must set curType first, as Open does.
     /// </summary>
-    public void SetDateList(int index)
+    public void SetDataList(int index)
     {
 
         // The shared background is loaded only once. Later calls keep the texture already set.
@@ -279,7 +279,7 @@ public class UIDayPayAction : UIWindow
 
     /// <summary>
     /// Uses the same open and close filter as LoadData. The first entry that passes sets the label,
-    /// and isshowtimelimit makes every later entry return early. SetDateList clears the flag before
+    /// and isshowtimelimit makes every later entry return early. SetDataList clears the flag before
     /// each fill.
     /// </summary>
     void showtimelimitlabel(Chargemoney item)
@@ -371,7 +371,7 @@ public class UIDayPayAction : UIWindow
             PayRewardItem item1 = rewardlist[0].GetComponent<PayRewardItem>();
             if (item1 != null)
             {
-                item1.SetDate(mobj);
+                item1.SetData(mobj);
             }
             rewardlist.RemoveAt(0);
         }
@@ -388,7 +388,7 @@ public class UIDayPayAction : UIWindow
             PayRewardItem item2 = item.transform.GetComponent<PayRewardItem>();
             if (item2 != null)
             {
-                item2.SetDate(mobj);
+                item2.SetData(mobj);
             }
              
         }
@@ -408,7 +408,7 @@ public class UIDayPayAction : UIWindow
             PayRewardItem item2 = Grid.transform.GetChild(i).GetComponent<PayRewardItem>();
             if (item2.actionid == mobj.ID)
             {
-                item2.SetDate(mobj);
+                item2.SetData(mobj);
 
                 // Rewrites the header for the top-up types so the shown amount follows the new
                 // progress. Other types change only their row.

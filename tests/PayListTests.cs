@@ -46,7 +46,7 @@ public class PayListTests
     {
         game.NewPlayer(job: 2);
         PayRewardItem row = game.Open<PayRewardItem>("PayRewardItem");
-        row.SetDate(Entry(3, 301));
+        row.SetData(Entry(3, 301));
         Transform list = row.transform.FindChild("List");
         Assert.Equal(new[] { "Item1001", "Item1002", "Item1102", "Item3" },
             new[] { list.GetChild(0).name, list.GetChild(1).name, list.GetChild(2).name, list.GetChild(3).name });
@@ -64,7 +64,7 @@ public class PayListTests
 
         Host.Click(row.transform.FindChild("Btn_GetReward").gameObject);
         Assert.True(game.NothingSent());
-        row.SetDate(Entry(3, 302));
+        row.SetData(Entry(3, 302));
         Assert.Equal("Item1001", list.GetChild(0).name);
         Assert.Equal("Item1", list.GetChild(1).name);
         Host.Click(row.transform.FindChild("Btn_GetReward").gameObject);
@@ -168,7 +168,7 @@ public class PayListTests
     public void PayPackShowsPriceTierBonusAndMonthlyCard()
     {
         PayMItem first = game.Open<PayMItem>("PayMItem");
-        first.LoadDate(Entry(1, 101));
+        first.LoadData(Entry(1, 101));
         Transform t = first.transform;
         Assert.Equal("Goods_00034", Sprite(t, "Icon"));
         Assert.Equal("120", Text(t, "valuelabel"));
@@ -180,14 +180,14 @@ public class PayListTests
             new object[] { first.hid, first.money, first.type, first.purchasename, first.getMiGuValue() });
 
         PayMItem again = game.Open<PayMItem>("PayMItem");
-        again.LoadDate(Entry(1, 102));
+        again.LoadData(Entry(1, 102));
         Assert.Equal("Goods_00033", Sprite(again.transform, "Icon"));
         Assert.Equal("Icon_tag10", Sprite(again.transform, "paytimes/frist"));
         Assert.Equal("Bonus: 32 diamonds", Text(again.transform, "showlabel1"));
         Assert.Equal(string.Empty, Text(again.transform, "showlabel2"));
 
         PayMItem monthly = game.Open<PayMItem>("PayMItem");
-        monthly.LoadDate(Entry(1, 104));
+        monthly.LoadData(Entry(1, 104));
         Assert.Equal("Goods_00010", Sprite(monthly.transform, "Icon"));
         Assert.Equal("(300", Text(monthly.transform, "valuelabel"));
         Assert.Equal("Monthly card", Text(monthly.transform, "Label_monthly"));
@@ -203,14 +203,14 @@ public class PayListTests
         Chargemoney entry = Entry(23, 2301);
         try
         {
-            row.SetDate(entry, 23);
+            row.SetData(entry, 23);
             Assert.Equal("SK__button5hb", Sprite(row.transform, "Btn_GetReward/bg"));
             Assert.Equal("Claim", Text(row.transform, "Btn_GetReward/namelabel"));
 
             entry.q_vipNum = 5;
-            row.SetDate(entry);
+            row.SetData(entry);
             Assert.Equal("SK__button5hb", Sprite(row.transform, "Btn_GetReward/bg"));
-            row.SetDate(entry, 23);
+            row.SetData(entry, 23);
             Assert.Equal("SK__button5", Sprite(row.transform, "Btn_GetReward/bg"));
             Assert.Equal("VIP 3 players: [00ff00]5/5[-]", Text(row.transform, "namelabel"));
             Host.Click(button);
@@ -220,7 +220,7 @@ public class PayListTests
             Assert.Equal("SK__button5hb", Sprite(row.transform, "Btn_GetReward/bg"));
 
             entry.isGetReward = 1;
-            row.SetDate(entry, 23);
+            row.SetData(entry, 23);
             Assert.Equal("SK__button5hb", Sprite(row.transform, "Btn_GetReward/bg"));
             Assert.Equal("Claimed", Text(row.transform, "Btn_GetReward/namelabel"));
             row.UpdateVipShow(9);
@@ -229,7 +229,7 @@ public class PayListTests
             Assert.True(game.NothingSent());
 
             entry.isGetReward = 2;
-            row.SetDate(entry, 23);
+            row.SetData(entry, 23);
             Assert.Equal("SK__button5", Sprite(row.transform, "Btn_GetReward/bg"));
             Assert.Equal("Claim", Text(row.transform, "Btn_GetReward/namelabel"));
             Host.Click(button);
@@ -289,7 +289,7 @@ public class PayListTests
         };
         foreach (KeyValuePair<int, string> pair in expected)
         {
-            row.SetDate(Entry(pair.Key / 100, pair.Key));
+            row.SetData(Entry(pair.Key / 100, pair.Key));
             Assert.Equal(pair.Value, Text(row.transform, "namelabel"));
         }
     }

@@ -71,10 +71,8 @@ public class FiveStartsGoodCompent : UIWindow {
         {
             StartCoroutine(Helper.SetTexture("Chongzhi18", Fivestars));
         }
-        Chargemoney item = new Chargemoney();
         foreach (var key in  UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1].Keys)
         {
-            item = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key];
             ShowTimeAndGoods(UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key]);
             actionid = UnitySingleton<DataManager>.Instance.ChargemoneyTable[index - 1][key].ID;
 

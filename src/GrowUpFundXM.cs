@@ -474,12 +474,11 @@ public class GrowUpFundXM : UIWindow
                     // all tiers.
                     if (isPay)
                     {
-                        UnitySingleton<UIManager>.Instance.ShowTip(0, UnitySingleton<DataManager>.Instance.GetString(620496).ToString());
+                        UnitySingleton<UIManager>.Instance.ShowTip(0, UnitySingleton<DataManager>.Instance.GetString(620496));
                     }
                     else
                     {
-                        string des = string.Empty;
-                        des = string.Format(UnitySingleton<DataManager>.Instance.GetString(710680), curmoney.ToString());
+                        string des = string.Format(UnitySingleton<DataManager>.Instance.GetString(710680), curmoney.ToString());
                         UnitySingleton<UIManager>.Instance.CreateTip(false, 710680, des, this);
                     }
                 }
@@ -545,7 +544,6 @@ public class GrowUpFundXM : UIWindow
     /// </summary>
     GrowUpItem getobj(string str)
     {
-        GrowUpItem temp = new GrowUpItem();
         foreach (int key in itemlist.Keys)
         {
             if (itemlist[key].obj.name.Equals(str))

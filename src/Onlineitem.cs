@@ -81,7 +81,7 @@ public class Onlineitem : UIController
             label_tittle.text = DataManager.Instance.GetString(onlineReward.DayTimeDesc);
             // Remaining time is DayTime minus the time already online; for example, 600 − 450
             // gives 150 seconds.
-            label_reftime.text = DataManager.Instance.GetString(720184) + " [ff0000]" + Helper.Instance.SetLastTimeShow((long)(onlineReward.DayTime - dayOnlineTime), 2) + "[-]";
+            label_reftime.text = DataManager.Instance.GetString(720184) + " [ff0000]" + Helper.Instance.SetLastTimeShow(onlineReward.DayTime - dayOnlineTime, 2) + "[-]";
         }
             
         int rewardNum = onlineReward.GetAllRewardNum();

@@ -92,6 +92,6 @@ public class UIBuyBuff : UIWindow
             costType = type,
             towerFloor = CurInfo.Index
         };
-        UnitySingleton<NetManager>.Instance.GetGameNet().Send(ProtobufSerializer.Instance.ProtobufSerToBytes<ReqSweepTowerBuffMessage>(sb, (int)sb.msgID));
+        UnitySingleton<NetManager>.Instance.GetGameNet().Send(ProtobufSerializer.Instance.ProtobufSerToBytes(sb, sb.msgID));
     }
 }

@@ -143,10 +143,7 @@ public class UIDayPayAction : UIWindow
         // Resets the label state so a previous event's time text cannot carry over.
         isshowtimelimit = false;
 
-        int desp = 0;
-
         ShowTimeLimit.text = string.Empty;
-        string stxt = string.Empty;
 
         if (index > 0 && index <= UnitySingleton<DataManager>.Instance.ChargemoneyTable.Count)
         {
@@ -159,8 +156,6 @@ public class UIDayPayAction : UIWindow
                 LoadData(CurPayItem[key]);
 
                 showtimelimitlabel(CurPayItem[key]);
-
-                desp = CurPayItem[key].qDescribe;
             }
             
             // The grid lays out the new and reused rows on its next update.

@@ -39,7 +39,7 @@ public class UINPCSelecLink : MonoBehaviour {
 
         // Puts the icon left of the frame: half the frame width plus 10, e.g. a 200 frame gives
         // 110.
-        icon_obj.transform.localPosition = checkbg.transform.localPosition - new Vector3(framebg.width / 2 * 1 + 10, 0, 0);
+        icon_obj.transform.localPosition = checkbg.transform.localPosition - new Vector3(framebg.width / 2 + 10, 0, 0);
         icon.transform.parent = icon_obj.transform;
 
 
@@ -71,7 +71,7 @@ public class UINPCSelecLink : MonoBehaviour {
             checkbg.width = 155;
             framebg.width = 155;
             label.transform.localPosition = checkbg.transform.localPosition;
-            icon_obj.transform.localPosition = label.transform.localPosition - new Vector3(label.width / 2 * 1 + 40, 0, 0);
+            icon_obj.transform.localPosition = label.transform.localPosition - new Vector3(label.width / 2 + 40, 0, 0);
         }
 
 	}

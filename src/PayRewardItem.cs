@@ -62,16 +62,16 @@ public class PayRewardItem : UIController
         Init();
         if (UnitySingleton<DataManager>.Instance.GetString(750027) != string.Empty)
         {
-            string str = UnitySingleton<DataManager>.Instance.GetString(750027);
-            string TimerTmp = num.ToString() + "/" + NeedVipNum.ToString();
-            string str2 = string.Empty;
+            string format = UnitySingleton<DataManager>.Instance.GetString(750027);
+            string progress = num.ToString() + "/" + NeedVipNum.ToString();
+            string desc = string.Empty;
 
             // A count at or above the need is capped for display, e.g. 7 of 5 shows "5/5" in
             // green.
             if (num == NeedVipNum || num > NeedVipNum)
             {
-                TimerTmp = NeedVipNum.ToString() + "/" + NeedVipNum.ToString();
-                str2 = string.Format(str, VipLevel, "[00ff00]" + TimerTmp + "[-]");
+                progress = NeedVipNum.ToString() + "/" + NeedVipNum.ToString();
+                desc = string.Format(format, VipLevel, "[00ff00]" + progress + "[-]");
                 //获取按钮设置
                 btn_sp.spriteName = "SK__button5";
                 btn_label.text = UnitySingleton<DataManager>.Instance.GetString(710191);
@@ -91,12 +91,12 @@ public class PayRewardItem : UIController
             }
             else
             {
-                str2 = string.Format(str, VipLevel, TimerTmp);
+                desc = string.Format(format, VipLevel, progress);
                 //前往按钮设置
                 btn_sp.spriteName = "SK__button5hb";
                 btn_label.text = UnitySingleton<DataManager>.Instance.GetString(710191);                
             }
-            Desclabel.text = str2;
+            Desclabel.text = desc;
             // If text 750027 is empty nothing is changed here.
             return;
         }
@@ -319,28 +319,28 @@ public class PayRewardItem : UIController
                 {
                     if (UnitySingleton<DataManager>.Instance.GetString(750027) != string.Empty)
                     {
-                      string  str = UnitySingleton<DataManager>.Instance.GetString(750027);
-                      string Tmp = item.q_vipLevel.ToString();
+                      string  format = UnitySingleton<DataManager>.Instance.GetString(750027);
+                      string vipLevelText = item.q_vipLevel.ToString();
                       NowVipNum = item.q_vipNum;
                       NeedVipNum = item.q_vipNeedNum;
                       VipLevel = item.q_vipLevel;
-                      string TimerTmp = NowVipNum.ToString()+ "/"+ NeedVipNum.ToString();
-                      string str2 = string.Empty;
+                      string progress = NowVipNum.ToString()+ "/"+ NeedVipNum.ToString();
+                      string desc = string.Empty;
 
                       // Same capping as UpdateVipShow; these fields are stored here so a later
                       // UpdateVipShow can redraw the progress with a new count.
                       if(item.q_vipNum == item.q_vipNeedNum || item.q_vipNum > item.q_vipNeedNum)
                       {
-                          TimerTmp = item.q_vipNeedNum.ToString() + "/" + item.q_vipNeedNum.ToString();
-                          str2 = string.Format(str, Tmp, "[00ff00]"+TimerTmp+"[-]");
+                          progress = item.q_vipNeedNum.ToString() + "/" + item.q_vipNeedNum.ToString();
+                          desc = string.Format(format, vipLevelText, "[00ff00]"+progress+"[-]");
                       }
                       else
                       {
-                          str2 = string.Format(str, Tmp,TimerTmp);
+                          desc = string.Format(format, vipLevelText,progress);
                       }
                         
                         
-                        Desclabel.text = str2;
+                        Desclabel.text = desc;
                         return;
                     }
                 }

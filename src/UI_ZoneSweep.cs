@@ -96,9 +96,9 @@ using UnityEngine;
             {
                 // Button names carry the slot number, so "reward05" becomes index 5, which is the
                 // position in goodsDataList.
-                string backup = name.Replace("reward", string.Empty);
+                string slotText = name.Replace("reward", string.Empty);
                 int index = 0;
-                if (int.TryParse(backup, out index))
+                if (int.TryParse(slotText, out index))
                 {
                     // Slots beyond the items actually received have no data, nor has any slot
                     // before SetSweepReward has run once.
@@ -238,10 +238,10 @@ using UnityEngine;
         /// same index into goodsDataList and goodsNums.
         /// </summary>
         public void EffectNotify(GameObject effectObject) {
-            string backName = effectObject.transform.name;
-            backName = backName.Replace("effect", string.Empty);
+            string slotText = effectObject.transform.name;
+            slotText = slotText.Replace("effect", string.Empty);
             int index = -1;
-            if (int.TryParse(backName, out index))
+            if (int.TryParse(slotText, out index))
             {
                 effectPositions[index].gameObject.SetActive(false);
                 GoodsData tempData = goodsDataList[index];

@@ -24,7 +24,7 @@ public partial class DataManager
     public Dictionary<int, Dictionary<int, List<int>>> FasionDic = new Dictionary<int, Dictionary<int, List<int>>>();
     public Dictionary<int, Dictionary<int, List<int>>> FasionShuXingLie = new Dictionary<int, Dictionary<int, List<int>>>();
     public Dictionary<int, Dictionary<int, List<int>>> FasionShuXingZhi = new Dictionary<int, Dictionary<int, List<int>>>();
-    public PKStateConfig pc = new PKStateConfig();
+    public PKStateConfig PkStateInfo = new PKStateConfig();
     public TipMessageConfig tipMessage;
     public GuildInformation GuildInfo;
     public Dictionary<int, GuildItem> GuildInfoList = new Dictionary<int, GuildItem>();
@@ -307,7 +307,7 @@ public partial class DataManager
             Helper.LogError(_www.error);
             yield break;
         }
-        pc = MyXML.LoadXml<PKStateConfig>(_www.assetBundle.LoadAsset("q_pkstate") as TextAsset);
+        PkStateInfo = MyXML.LoadXml<PKStateConfig>(_www.assetBundle.LoadAsset("q_pkstate") as TextAsset);
         _www.assetBundle.Unload(false);
         _www = null;
     }

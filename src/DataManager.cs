@@ -505,11 +505,11 @@ public partial class DataManager : UnitySingleton<DataManager>, IManager
     {
         string color = string.Empty;
         PKState info = null;
-        for (int i = 0; i < pc.pkInfo.Count; i++)
+        for (int i = 0; i < PkStateInfo.pkInfo.Count; i++)
         {
-            if (UnitySingleton<PlayerManager>.Instance.GetMainPlayer().bAttackModel == pc.pkInfo[i].State)
+            if (UnitySingleton<PlayerManager>.Instance.GetMainPlayer().bAttackModel == PkStateInfo.pkInfo[i].State)
             {
-                info = pc.pkInfo[i];
+                info = PkStateInfo.pkInfo[i];
             }
         }
         if (info != null)

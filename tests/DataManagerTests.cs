@@ -243,7 +243,7 @@ public class DataManagerTests
 
         Assert.Equal(1, Assert.Single(data.FestivalInfos).Id);
         Assert.Equal((20, 750401), (data.FullStrengthItemList[1].Level, data.FullStrengthItemList[1].Describe));
-        Assert.Equal(5, data.pc.pkInfo.Count);
+        Assert.Equal(5, data.PkStateInfo.pkInfo.Count);
     }
 
     [Fact]

@@ -43,10 +43,10 @@ public class AchieveItem : UIController
         btn_GetObj = this.transform.FindChild("btn_Get").gameObject;
     }
 
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        base.OnUIEvent(name, envent);
-        switch (envent)
+        base.OnUIEvent(name, uiEvent);
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 _OnClick(name);

@@ -110,10 +110,10 @@ public class ContinuedDayItem : UIController
         }
     }
 
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        base.OnUIEvent(name, envent);
-        switch (envent)
+        base.OnUIEvent(name, uiEvent);
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 _OnClick(name);

@@ -9,7 +9,7 @@ using UnityEngine;
 public class DayGift : UIWindow
 {
     /// <summary>
-    /// Four slots; they must match the Goods1 to Goods4 children found in InitCompent.
+    /// Four slots; they must match the Goods1 to Goods4 children found in InitComponent.
     /// </summary>
     private Transform[] goodlist = new Transform[4];
     int[] indexlist = new int[4];
@@ -37,7 +37,7 @@ public class DayGift : UIWindow
 
     }
 
-    void InitCompent()
+    void InitComponent()
     {
         if(!bInit)
         {
@@ -66,13 +66,13 @@ public class DayGift : UIWindow
     }
 
     /// <summary>
-    /// base.Show runs before InitCompent, and the textures are loaded only once, while mainTexture
+    /// base.Show runs before InitComponent, and the textures are loaded only once, while mainTexture
     /// is still null.
     /// </summary>
     public override void Show()
     {
         base.Show();
-        this.InitCompent();
+        this.InitComponent();
         if(uiTexture.mainTexture == null)
         {
            StartCoroutine(Helper.SetTexture("Chongzhi00",uiTexture));
@@ -321,7 +321,7 @@ public class DayGift : UIWindow
     /// Goods slot names are "Goods" followed by a model id; Substring(5) removes the prefix. A name
     /// that does not parse, such as an unfilled "Goods2", is ignored.
     /// </summary>
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
         if (name.StartsWith("Goods"))
         {

@@ -63,8 +63,8 @@ public class Festival : UIWindow {
 		base.Hide();
 	}
 
-	public override void OnUIEvent(string name, EUIEvent envent) {
-		switch (envent)
+	public override void OnUIEvent(string name, EUIEvent uiEvent) {
+		switch (uiEvent)
 		{
 			case EUIEvent.OnClick:
 				_OnClick(name);

@@ -88,7 +88,7 @@ public class FiveStartsGoodCompent : UIWindow {
         base.Show();
     }
 
-	public override void OnUIEvent(GameObject obj, EUIEvent envent)
+	public override void OnUIEvent(GameObject obj, EUIEvent uiEvent)
 	{
 		// Slot objects are renamed "Goods<id>" by loaditem, so the id is parsed back out of the
 		// clicked name.

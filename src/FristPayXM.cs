@@ -30,7 +30,7 @@ public class FristPayXM : UIWindow {
 
 	void Update() {
 	}
-	private void InitCompent() {
+	private void InitComponent() {
 		if (!bInit)
 		{
 			// Six slots are looked up, but only the first five get click handlers, names and
@@ -67,7 +67,7 @@ public class FristPayXM : UIWindow {
 
 	public override void Show() {
 		base.Show();
-		InitCompent();
+		InitComponent();
 		btn_show.text = UnitySingleton<DataManager>.Instance.GetString(710671);
 		uitoggle.value = true;
 		// loaditem renames slots to "Goods<id>", so the original names are restored on every show
@@ -276,7 +276,7 @@ public class FristPayXM : UIWindow {
 
 		}
 	}
-	public override void OnUIEvent(string name, EUIEvent envent)
+	public override void OnUIEvent(string name, EUIEvent uiEvent)
 	{
 		if (name.StartsWith("Goods"))
 		{

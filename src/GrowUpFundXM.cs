@@ -46,7 +46,7 @@ public class GrowUpFundXM : UIWindow
     /// This runs once only, because bInit guards it. Every FindChild path must exist in the prefab,
     /// or GetComponent is called on null and Show fails.
     /// </summary>
-    void InitCompent()
+    void InitComponent()
     {
         if (!bInit)
         {
@@ -73,7 +73,7 @@ public class GrowUpFundXM : UIWindow
     public override void Show()
     {
         base.Show();
-        InitCompent();
+        InitComponent();
         // isPay is reset here and set again only by CheckPay or isBuy, so open must call CheckPay
         // after Show.
         isPay = false;
@@ -436,7 +436,7 @@ public class GrowUpFundXM : UIWindow
     }
 
     //注册UI对应的事件
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
 
         // Row clicks send a claim only for state 2, using the actionid of the tier last shown.
@@ -520,7 +520,7 @@ public class GrowUpFundXM : UIWindow
     }
 
 
-    public override void OnUIEvent(GameObject obj, EUIEvent envent)
+    public override void OnUIEvent(GameObject obj, EUIEvent uiEvent)
     {
         // The parent of a Goods object is a row named itemNN, which getobj resolves to that row's
         // reward.

@@ -115,10 +115,10 @@ public class Onlineitem : UIController
         }
     }
 
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        base.OnUIEvent(name, envent);
-        switch (envent)
+        base.OnUIEvent(name, uiEvent);
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 _OnClick(name);

@@ -106,9 +106,9 @@ public class PayRewardItem : UIController
 
     #endregion
     #region Event
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        switch (envent)
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 _OnClick(name);

@@ -42,10 +42,10 @@ public class TittleItem : UIController
         btn_noHas = this.transform.FindChild("sprite_noHas").gameObject;
     }
 
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        base.OnUIEvent(name, envent);
-        switch (envent)
+        base.OnUIEvent(name, uiEvent);
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 _OnClick(name);

@@ -18,7 +18,7 @@ public class UIBuyBuff : UIWindow
 
     }
 
-    private void InitCompent()
+    private void InitComponent()
     {
         if (bInit)
         {
@@ -47,7 +47,7 @@ public class UIBuyBuff : UIWindow
 
     public override void Show()
     {
-        InitCompent();
+        InitComponent();
         base.Show();
     }
 
@@ -56,9 +56,9 @@ public class UIBuyBuff : UIWindow
         base.Hide();
     }
 
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        switch (envent)
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 this._OnClick(name);

@@ -10,11 +10,11 @@ public enum EUIEvent
 /// </summary>
 public class UIController : MonoBehaviour
 {
-    public virtual void OnUIEvent(string name, EUIEvent envent)
+    public virtual void OnUIEvent(string name, EUIEvent uiEvent)
     {
     }
 
-    public virtual void OnUIEvent(GameObject obj, EUIEvent envent)
+    public virtual void OnUIEvent(GameObject obj, EUIEvent uiEvent)
     {
     }
 }

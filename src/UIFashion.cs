@@ -39,7 +39,7 @@ public class UIFashion : UIWindow
     /// 显示人物模型id
     /// </summary>
     int CurShowModelID; 
-    void InitCompent()
+    void InitComponent()
     {
         if (bInit == true)
         {
@@ -181,9 +181,9 @@ public class UIFashion : UIWindow
         }
     }
    
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        switch (envent)
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 _OnClick(name);
@@ -193,7 +193,7 @@ public class UIFashion : UIWindow
     public override void Show()
     {
         base.Show();
-        InitCompent();
+        InitComponent();
         AddSuitItem();
         InitInfo();
         UnitySingleton<UIManager>.Instance.SetUIRoleSpin(2, PlayerPos.transform);

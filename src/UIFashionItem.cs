@@ -11,7 +11,7 @@ public class UIFashionItem : UIWindow {
     WardrobeData myWardrobeData;
     bool bInit = false;
     GameObject btn_Try;
-    void InitCompent()
+    void InitComponent()
     {
         // Cleared on every call, so a reused row never keeps the data of a previous piece.
         goodsdata = null;
@@ -25,9 +25,9 @@ public class UIFashionItem : UIWindow {
 
    
 
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
-        switch (envent)
+        switch (uiEvent)
         {
             case EUIEvent.OnClick:
                 if (name.Equals("Btn_Try"))
@@ -46,7 +46,7 @@ public class UIFashionItem : UIWindow {
    
     public void InitData(WardrobeData wardrobe ,int index)
     {
-        InitCompent();
+        InitComponent();
         Modelid = wardrobe.GetFashionIdData(wardrobe.wa_id, index);
         goodsdata = UnitySingleton<GoodsManager>.Instance.GetGoods(Modelid);
     }

@@ -125,7 +125,7 @@ public class UIMessageBox : UIWindow
         Show();
     }
 
-    public override void OnUIEvent(string name, EUIEvent envent)
+    public override void OnUIEvent(string name, EUIEvent uiEvent)
     {
         if (name == "Btn_OK" || name == "Btn_Cancel")
         {

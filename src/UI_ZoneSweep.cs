@@ -80,9 +80,9 @@ using UnityEngine;
             }
         }
 
-        public override void OnUIEvent(string name, EUIEvent envent)
+        public override void OnUIEvent(string name, EUIEvent uiEvent)
         {
-            switch (envent)
+            switch (uiEvent)
             {
                 case EUIEvent.OnClick:
                     _Onclick(name);
